@@ -1,0 +1,8 @@
+namespace RestoreSystem.RestoreClient
+{
+
+    /// <summary>
+    /// Reports progress while a tree view node is expanded recursively.
+    /// </summary>
+    public delegate void ExapndTreeViewNodeRecursivelyProgressed(object source, ExapndTreeViewNodeRecursivelyProgressedEventArgs e);
+}
