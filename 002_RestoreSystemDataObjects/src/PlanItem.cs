@@ -6,7 +6,9 @@ namespace RestoreSystem.DataObjects
 	{
 		Folder,
 		File,
-		FilePart
+		FilePart,
+		DoneFile,
+		Directory
 	}
 
 	/// <summary>
@@ -18,7 +20,13 @@ namespace RestoreSystem.DataObjects
 		Registered,
 		InProcess,
 		Done,
-		Skippped
+		Skippped,
+		NotStarted,
+		Finished,
+		MarkedForRestore,
+		New,
+		Skipped,
+		Changed
 	}
 
 	/// <summary>

@@ -96,7 +96,7 @@ namespace RestoreSystem.RestoreClient
                 {
                     int error = 0;
                     ClientSettingsReader.LoadClientSettings(fileLocation,ref error);
-                    if (error != 0)
+                    if (error == 0)
                     {
                         try
                         {
@@ -247,6 +247,7 @@ namespace RestoreSystem.RestoreClient
     {
       lock (threadSafe)
       {
+        if (clientSettings == null) clientSettings = new ClientSettings();
         Settings.clientName = clientName;
         Settings.clientPassword = clientPassword;
         Settings.clientStationName = clientStationName;

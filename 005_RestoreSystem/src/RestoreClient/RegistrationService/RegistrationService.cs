@@ -374,7 +374,6 @@ namespace RestoreClient.RegistrationService {
         string[] GetUserStations(string UserName, string UserPassword);
     }
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public interface IServiceClientRegChannel : RestoreClient.RegistrationService.IServiceClientReg, System.ServiceModel.IClientChannel {
     }

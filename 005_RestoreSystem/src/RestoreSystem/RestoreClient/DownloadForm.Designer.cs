@@ -182,6 +182,7 @@ namespace RestoreSystem.RestoreClient
             this.comboBoxVersion.TabIndex = 23;
             this.comboBoxVersion.ThemeName = "Office2007Black";
             this.comboBoxVersion.SelectedIndexChanged += new Telerik.WinControls.UI.Data.PositionChangedEventHandler(this.comboBoxVersion_SelectedIndexChanged);
+            this.comboBoxVersion.MouseClick += new System.Windows.Forms.MouseEventHandler(this.comboBoxVersion_MouseClick);
             // 
             // radioButtonSkip
             // 
@@ -451,7 +452,7 @@ namespace RestoreSystem.RestoreClient
             this.buttonEditSaveLocation.Size = new System.Drawing.Size(96, 25);
             this.buttonEditSaveLocation.TabIndex = 22;
             this.buttonEditSaveLocation.Text = "Edit Location";
-            this.buttonEditSaveLocation.Click += new System.EventHandler(this.dK_Button2_Click);
+            this.buttonEditSaveLocation.Click += new System.EventHandler(this.dK_Button1_Click);
             // 
             // textBoxSaveLocation
             // 
@@ -785,7 +786,7 @@ namespace RestoreSystem.RestoreClient
             this.buttonStartSuspendResume.Tag = "Start";
             this.buttonStartSuspendResume.Text = "Start Restore >";
             this.buttonStartSuspendResume.Load += new System.EventHandler(this.buttonStartSuspendResume_Load);
-            this.buttonStartSuspendResume.Click += new System.EventHandler(this.dK_Button1_Click_1);
+            this.buttonStartSuspendResume.Click += new System.EventHandler(this.dK_Button2_Click);
             // 
             // roundRectShape1
             // 
@@ -871,6 +872,10 @@ namespace RestoreSystem.RestoreClient
             this.Name = "DownloadForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Resize += new System.EventHandler(this.DownloadForm_Resize);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.DownloadForm_FormClosed);
+            this.Load += new System.EventHandler(this.DownloadForm_Load);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.DownloadForm_MouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.DownloadForm_MouseMove);
             ((System.ComponentModel.ISupportInitialize)(this.labelItemTypeContent)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.labelItemSizeContent)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.labelSaveLocation)).EndInit();

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RestoreSystem.DataObjects;
-using RestoreSystem.DataObjects.CryptoConfig;
-using RestoreSystem.DataObjects.Enc;
 using DownloadManagers;
 using Telerik.WinControls.UI;
 using System.Collections;
@@ -719,7 +717,7 @@ namespace RestoreSystem.RestoreClient
 
         private void Abort()
         {
-            if (this.buttonCancel.Text == "Abort")
+            if (this.buttonCancel.Text == "Abort Restore  X")
             {
                 YesNoForm myForm = new YesNoForm();
                 myForm.LabelText = "Do You wish to cancel this restore process ?";
@@ -1157,7 +1155,7 @@ namespace RestoreSystem.RestoreClient
             {
                 if (!CheckIfOk("Extracting backup dates takes a long time, Continue ?"))
                     return;
-                if (waitForm == null) waitForm = new WaitingForm();
+                if (waitForm == null || waitForm.IsDisposed) waitForm = new WaitingForm();
                 waitForm.lableText = "Extracting Versions Information...";
                 waitForm.Invoke(new MethodInvoker(() => { waitForm.Show(); waitForm.BringToFront(); }));
                 this.Enabled = false;

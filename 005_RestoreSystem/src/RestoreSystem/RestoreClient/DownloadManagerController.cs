@@ -1,11 +1,7 @@
 using System;
 using RestoreSystem.DataObjects;
 using System.IO;
-using RestoreSystem.TransferCommunicationObjects;
-using RestoreSystem.BackupSet;
 using RestoreSystem;
-using RestoreSystem.PackageBackup;
-using RestoreSystem.Common;
 using DownloadManagers;
 using System.ComponentModel;
 using System.Linq;

@@ -495,7 +495,7 @@ namespace RestoreSystem.RestoreClient {
                         }
                     }
 
-                    string Ver = serverProxy.GetRestoreClientVer();
+                    string Ver = serverProxy.GetRestoreClientVer().ToString();
 
                 } catch {
                     GlobalParameters.GlobalCommands.RESTORE_ACTIVE_ADDRESS = "net.tcp://" + DownloadManagers.Settings.Instance.ServerAddress + ":208/RestoreServer/NetTcp";
@@ -553,7 +553,6 @@ namespace RestoreSystem.RestoreClient {
     }
 
 
-    public delegate void ExapndTreeViewNodeRecursivelyProgressed(ExapndTreeViewNodeRecursivelyProgressedEventArgs e);
 
     public class ExapndTreeViewNodeRecursivelyProgressedEventArgs : EventArgs {
         public ExapndTreeViewNodeRecursivelyProgressedEventArgs() {

@@ -1,0 +1,79 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace GarbeLix
+{
+    /// <summary>
+    /// A small label whose text wraps within its bounds. It paints the text itself, so Click
+    /// fires wherever it is clicked.
+    /// </summary>
+    public class Dk_SmallHeaderLabel : UserControl
+    {
+        private ContentAlignment textAlign = ContentAlignment.TopLeft;
+
+        public Dk_SmallHeaderLabel()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor | ControlStyles.ResizeRedraw
+                | ControlStyles.OptimizedDoubleBuffer | ControlStyles.UserPaint, true);
+            this.BackColor = Color.Transparent;
+            this.ForeColor = Color.FromArgb(100, 100, 100);
+        }
+
+        [Browsable(true), EditorBrowsable(EditorBrowsableState.Always)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = value; Invalidate(); }
+        }
+
+        /// <summary>
+        /// The text; the same state as Text.
+        /// </summary>
+        public string Text_
+        {
+            get { return this.Text; }
+            set { this.Text = value; }
+        }
+
+        public ContentAlignment TextAlign
+        {
+            get { return textAlign; }
+            set { textAlign = value; Invalidate(); }
+        }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            LabelText.Draw(e.Graphics, this, textAlign);
+        }
+
+        /// <summary>
+        /// With AutoSize the label takes the size of its text on one line.
+        /// </summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            return LabelText.Measure(this);
+        }
+
+        protected override void OnTextChanged(System.EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (AutoSize) PerformLayoutOnParent();
+            Invalidate();
+        }
+
+        protected override void OnFontChanged(System.EventArgs e)
+        {
+            base.OnFontChanged(e);
+            if (AutoSize) PerformLayoutOnParent();
+            Invalidate();
+        }
+
+        private void PerformLayoutOnParent()
+        {
+            if (Parent != null) Parent.PerformLayout(this, "Text");
+        }
+    }
+}
