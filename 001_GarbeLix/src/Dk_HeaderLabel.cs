@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -25,7 +26,7 @@ namespace GarbeLix
         public override string Text
         {
             get { return base.Text; }
-            set { base.Text = value; Invalidate(); }
+            set { base.Text = value; }
         }
 
         public ContentAlignment TextAlign
@@ -43,6 +44,12 @@ namespace GarbeLix
         public override Size GetPreferredSize(Size proposedSize)
         {
             return LabelText.Measure(this);
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            Invalidate();
         }
     }
 

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -25,7 +26,7 @@ namespace GarbeLix
         public override string Text
         {
             get { return base.Text; }
-            set { base.Text = value; Invalidate(); }
+            set { base.Text = value; }
         }
 
         /// <summary>
@@ -57,14 +58,14 @@ namespace GarbeLix
             return LabelText.Measure(this);
         }
 
-        protected override void OnTextChanged(System.EventArgs e)
+        protected override void OnTextChanged(EventArgs e)
         {
             base.OnTextChanged(e);
             if (AutoSize) PerformLayoutOnParent();
             Invalidate();
         }
 
-        protected override void OnFontChanged(System.EventArgs e)
+        protected override void OnFontChanged(EventArgs e)
         {
             base.OnFontChanged(e);
             if (AutoSize) PerformLayoutOnParent();

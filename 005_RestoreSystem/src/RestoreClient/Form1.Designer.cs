@@ -122,6 +122,7 @@ namespace RestoreClient
             // treeView1
             // 
             this.treeView1.BackColor = System.Drawing.Color.White;
+            this.treeView1.CheckBoxes = true;
             this.treeView1.Enabled = false;
             this.treeView1.Location = new System.Drawing.Point(10, 22);
             this.treeView1.Name = "treeView1";

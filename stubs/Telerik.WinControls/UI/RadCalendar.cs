@@ -1,8 +1,10 @@
 // Stand-in for the Telerik UI for WinForms library (not the real library), written from the
 // program's calls: a MonthCalendar whose selected date is FocusedDate; choosing a date raises
-// FocusedDateChanged and clicking it raises Click.
+// FocusedDateChanged, and a click on the calendar raises Click (from its MouseUp, since a
+// MonthCalendar raises no Click).
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace Telerik.WinControls.UI
@@ -17,9 +19,9 @@ namespace Telerik.WinControls.UI
         {
             monthCalendar = new MonthCalendar();
             monthCalendar.MaxSelectionCount = 1;
-            monthCalendar.Dock = DockStyle.Fill;
+            monthCalendar.BackColor = SystemColors.Window;
             monthCalendar.DateChanged += MonthCalendar_DateChanged;
-            monthCalendar.Click += MonthCalendar_Click;
+            monthCalendar.MouseUp += MonthCalendar_MouseUp;
             Controls.Add(monthCalendar);
             calendarElement = new RadCalendarElement(monthCalendar);
             rootElement = new RootRadElement(this);
@@ -63,7 +65,7 @@ namespace Telerik.WinControls.UI
                 handler(this, new FocusedDateChangedEventArgs());
         }
 
-        private void MonthCalendar_Click(object sender, EventArgs e)
+        private void MonthCalendar_MouseUp(object sender, MouseEventArgs e)
         {
             OnClick(e);
         }

@@ -235,8 +235,8 @@ namespace RestoreSystem.RestoreClient
                 BackgroundWorkers[i].ProgressChanged += new ProgressChangedEventHandler(DownloadManagerController_ProgressChanged);
                 BackgroundWorkers[i].RunWorkerCompleted += new RunWorkerCompletedEventHandler(DownloadManagerController_RunWorkerCompleted);
                 DownloadManagers[i] = new DownloadManagerPlus(BackgroundWorkers[i], TargetPath, true, OverWriteFiles,versionToRestore);
-                DownloadManagers[i].RestoreDeletedFiles = true;
-                DownloadManagers[i].RestoreFiles = true;
+                DownloadManagers[i].RestoreDeletedFiles = global::DownloadManagers.Settings.Instance.RestoreDeletedFiles;
+                DownloadManagers[i].RestoreFiles = global::DownloadManagers.Settings.Instance.RestoreFiles;
                 // The manager is passed as the worker argument, so DoWork can run it on a pool
                 // thread without needing to know the slot index.
                 BackgroundWorkers[i].RunWorkerAsync(DownloadManagers[i]);
