@@ -181,11 +181,21 @@ namespace Telerik.WinControls.UI
             return images;
         }
 
+        // Raised once the inner TreeView has finished expanding or collapsing: handlers may remove
+        // and re-insert the node, which Mono's TreeView does not survive in the middle of it.
         private void TreeView_AfterExpandOrCollapse(object sender, TreeViewEventArgs e)
         {
-            RadTreeViewEventHandler handler = NodeExpandedChanged;
-            if (handler != null)
-                handler(this, new RadTreeViewEventArgs((RadTreeNode)e.Node.Tag));
+            RadTreeNode node = (RadTreeNode)e.Node.Tag;
+            MethodInvoker raise = () =>
+            {
+                RadTreeViewEventHandler handler = NodeExpandedChanged;
+                if (handler != null)
+                    handler(this, new RadTreeViewEventArgs(node));
+            };
+            if (IsHandleCreated)
+                BeginInvoke(raise);
+            else
+                raise();
         }
 
         private void TreeView_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)

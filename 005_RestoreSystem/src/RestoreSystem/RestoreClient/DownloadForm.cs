@@ -1647,13 +1647,13 @@ namespace RestoreSystem.RestoreClient
 
         private void StartDownloadManagerProcess()
         {
-            SetSerialazionPath();
             DownloadManagers.Settings.Instance.ClientName = _clientSettings.ClientName;
             DownloadManagers.Settings.Instance.EncKey = _clientSettings.EncriptionKey;
             DownloadManagers.Settings.Instance.EncPass = _clientSettings.EncriptionPassword;
             DownloadManagers.Settings.Instance.StationName = _clientSettings.ClientStationName;
             DownloadManagers.Settings.Instance.RestorePath = this.textBoxSaveLocation.Text;
             DownloadManagers.Settings.Instance.TempDir = new DirectoryInfo(this.textBoxSaveLocation.Text).Root + @"VALMENO_TEMP\";
+            SetSerialazionPath();
             DownloadManagers.Settings.Instance.ServerAddress = _clientSettings.ServerAddress;
 
             if (radRadioButton_RestoreAllFIles.IsChecked)
