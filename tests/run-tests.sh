@@ -3,6 +3,7 @@
 set -uo pipefail
 cd "$(dirname "$0")/.."
 rm -rf TestResults
+export MONO_IOMAP=all
 xvfb-run -a -s "-screen 0 1280x1024x24 -extension MIT-SHM" \
   dotnet test RestoreClient.slnx -p:UseSharedCompilation=false \
   --logger "trx;LogFileName=results.trx" --results-directory TestResults
