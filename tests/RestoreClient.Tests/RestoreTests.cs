@@ -49,8 +49,8 @@ namespace RestoreClient.Tests
                 Assert.True(DownloadManagerPlus.SerializeFileRep(file, fileReps));
             DownloadManagerPlus.NoMoreFilesFlag = true;
             DownloadManagerPlus.SerializedFileRepsPath = fileReps;
-            new Thread(DownloadManagerPlus.LoadFileReps).Start();
-            new Thread(DownloadManagerPlus.RestoredVerifyer).Start();
+            new Thread(DownloadManagerPlus.LoadFileReps) { IsBackground = true }.Start();
+            new Thread(DownloadManagerPlus.RestoredVerifyer) { IsBackground = true }.Start();
 
             DownloadManagerController.RestoreCompletedEventHandler completed = null;
             completed = () => { DownloadManagerController.RestoreCompletedEvent -= completed; onCompleted(); };

@@ -852,14 +852,14 @@ namespace RestoreSystem.RestoreClient
             this.ClientSize = new System.Drawing.Size(1175, 760);
             this.Controls.Add(this.dK_MinimizeForm1);
             this.Controls.Add(this.dK_CloseForm1);
+            this.Controls.Add(this.labelItemSize);
+            this.Controls.Add(this.labelItemSizeContent);
             this.Controls.Add(this.radGroupBox_Restore);
             this.Controls.Add(this.radLabel2);
-            this.Controls.Add(this.labelItemSize);
             this.Controls.Add(this.labelSkipOverwrite);
             this.Controls.Add(this.radioButtonOverwrite);
             this.Controls.Add(this.radioButtonSkip);
             this.Controls.Add(this.comboBoxVersion);
-            this.Controls.Add(this.labelItemSizeContent);
             this.Controls.Add(this.radGroupBox_RestoreProgress);
             this.Controls.Add(this.buttonStartSuspendResume);
             this.Controls.Add(this.buttonCancel);

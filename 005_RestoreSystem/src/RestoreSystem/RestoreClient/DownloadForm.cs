@@ -1972,8 +1972,8 @@ namespace RestoreSystem.RestoreClient
         {
 
             DownloadManagerPlus.SerializedFileRepsPath = _fileRepSerialaztionFolder;
-            new Thread(new ThreadStart(DownloadManagerPlus.LoadFileReps)).Start();
-            new Thread(new ThreadStart(DownloadManagerPlus.RestoredVerifyer)).Start();
+            new Thread(new ThreadStart(DownloadManagerPlus.LoadFileReps)) { IsBackground = true }.Start();
+            new Thread(new ThreadStart(DownloadManagerPlus.RestoredVerifyer)) { IsBackground = true }.Start();
 
         }
 
