@@ -71,6 +71,13 @@ namespace GarbeLix
             textBox.BackColor = BackColor;
         }
 
+        // A click on the border around the inner box puts the caret in the box.
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            textBox.Focus();
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
