@@ -77,4 +77,35 @@ namespace GarbeLix
             if (Parent != null) Parent.PerformLayout(this, "Text");
         }
     }
+
+    /// <summary>
+    /// Text drawing of the labels.
+    /// </summary>
+    internal static class LabelText
+    {
+        internal static void Draw(Graphics g, Control c, ContentAlignment align)
+        {
+            TextFormatFlags flags = TextFormatFlags.WordBreak | TextFormatFlags.TextBoxControl;
+            switch (align)
+            {
+                case ContentAlignment.TopCenter: flags |= TextFormatFlags.HorizontalCenter; break;
+                case ContentAlignment.TopRight: flags |= TextFormatFlags.Right; break;
+                case ContentAlignment.MiddleLeft: flags |= TextFormatFlags.VerticalCenter; break;
+                case ContentAlignment.MiddleCenter: flags |= TextFormatFlags.VerticalCenter | TextFormatFlags.HorizontalCenter; break;
+                case ContentAlignment.MiddleRight: flags |= TextFormatFlags.VerticalCenter | TextFormatFlags.Right; break;
+                case ContentAlignment.BottomLeft: flags |= TextFormatFlags.Bottom; break;
+                case ContentAlignment.BottomCenter: flags |= TextFormatFlags.Bottom | TextFormatFlags.HorizontalCenter; break;
+                case ContentAlignment.BottomRight: flags |= TextFormatFlags.Bottom | TextFormatFlags.Right; break;
+            }
+            Rectangle r = new Rectangle(c.Padding.Left, c.Padding.Top,
+                c.Width - c.Padding.Horizontal, c.Height - c.Padding.Vertical);
+            TextRenderer.DrawText(g, c.Text, c.Font, r, c.Enabled ? c.ForeColor : SystemColors.GrayText, flags);
+        }
+
+        internal static Size Measure(Control c)
+        {
+            Size s = TextRenderer.MeasureText(c.Text.Length == 0 ? " " : c.Text, c.Font);
+            return new Size(s.Width + c.Padding.Horizontal, s.Height + c.Padding.Vertical);
+        }
+    }
 }
