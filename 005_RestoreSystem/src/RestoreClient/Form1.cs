@@ -297,8 +297,7 @@ namespace RestoreClient
                 {
                     result.Add(node.Nodes[i]);
                 }
-
-                if (node.Nodes[i].Tag is FolderRepresentation)
+                else if (node.Nodes[i].Tag is FolderRepresentation)
                 {
                     GetCheckedList(node.Nodes[i], ref result);
                 }
@@ -502,7 +501,7 @@ namespace RestoreClient
             {
                 if (topChild.CheckState != ToggleState.Off)
                     anyTopChecked = true;
-                else
+                if (topChild.CheckState != ToggleState.On)
                     allChecked = false;
             }
             if (anyTopChecked)
