@@ -28,6 +28,25 @@ namespace RestoreClient.Tests
         }
 
         [Fact]
+        public void ConfigBesideTheProgramIsReadFromAnyWorkingFolder()
+        {
+            string besideProgram = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DKConfig.dat");
+            string workingFolder = Environment.CurrentDirectory;
+            File.Copy(server.ConfigFile, besideProgram);
+            try
+            {
+                Environment.CurrentDirectory = server.Root;
+                ClientSettings.Reset();
+                Assert.Equal("pc1", ClientSettings.LoadClientSettings(Path.Combine(server.Root, "none.dat"), "").ClientStationName);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = workingFolder;
+                File.Delete(besideProgram);
+            }
+        }
+
+        [Fact]
         public void OldFormatConfigIsReadThroughTheSettingsReader()
         {
             string key = string.Join(" ", Enumerable.Range(1, 32));
@@ -55,6 +74,9 @@ namespace RestoreClient.Tests
             File.WriteAllBytes(path, Encoding.ASCII.GetBytes("not a configuration"));
             ClientSettings.Reset();
             Assert.Null(ClientSettings.LoadClientSettings(path, ""));
+            Assert.Null(ClientSettings.LoadClientSettings(path, ""));
+            ClientSettings.Reset();
+            Assert.Null(ClientSettings.LoadClientSettings(path + "-missing", ""));
 
             ClientSettings.Reset();
             ClientSettings.LoadClientSettings("acme", "secret", "office1", "", new byte[] { 7 }, "127.0.0.1");

@@ -84,7 +84,7 @@ namespace RestoreSystem.RestoreClient
         string ExefileLocation = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
         string fileLocation = configFilePath;
         if(File.Exists(ExefileLocation + @"\DKConfig.dat"))
-           fileLocation = @"DKConfig.dat";
+           fileLocation = ExefileLocation + @"\DKConfig.dat";
 
         try
         {
@@ -142,11 +142,12 @@ namespace RestoreSystem.RestoreClient
                if (LoadFromNewConfigType(fileLocation, clientSettings))
                  return clientSettings;
                else
-                 return null;
+                 return clientSettings = null;
             }
                         
         }
         catch {
+            clientSettings = null;
         }
 
         return clientSettings;
@@ -274,7 +275,7 @@ namespace RestoreSystem.RestoreClient
       public static void WriteString(string str, Stream buff, ref int index)
       {
         byte[] buffer = Encoding.ASCII.GetBytes(str);
-        buff.Write(buffer, index, buffer.Length);
+        buff.Write(buffer, 0, buffer.Length);
         index += buffer.Length;
       }
 
