@@ -22,18 +22,23 @@ class MiniLongPathHandler
 
       try
       {
-        file = new WinApiFile(formderName, WinApiFile.DesiredAccess.GENERIC_WRITE, WinApiFile.CreationDisposition.OPEN_ALWAYS);
+        file = new WinApiFile(formderName, WinApiFile.DesiredAccess.GENERIC_WRITE, WinApiFile.CreationDisposition.CREATE_ALWAYS);
       }
       catch
       {
         file = new WinApiFile(formderName, WinApiFile.DesiredAccess.GENERIC_WRITE, WinApiFile.CreationDisposition.CREATE_NEW);
       }
 
-      file.Write(buffer, (uint)buffer.Length);
+      try
+      {
+        file.Write(buffer, (uint)buffer.Length);
+      }
+      finally
+      {
+        file.Close();
 
-      file.Close();
-
-      file.Dispose();
+        file.Dispose();
+      }
     }
     catch
     {

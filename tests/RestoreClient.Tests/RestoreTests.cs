@@ -22,10 +22,10 @@ namespace RestoreClient.Tests
         }
 
         /// <summary>
-        /// Fetches the station folder's tree, then prepares and starts the download managers the
-        /// way DownloadForm does when Start Restore is pressed.
+        /// Fetches the station folder's tree and sets the download settings the way DownloadForm
+        /// does when Start Restore is pressed; gives the station's files.
         /// </summary>
-        private void StartRestore(string destination, Action onCompleted)
+        private List<FileRepresentation> PrepareRestore(string destination)
         {
             ClientSettings clientSettings = server.LoadClientSettings();
             var treeView = new RadTreeView();
@@ -44,8 +44,15 @@ namespace RestoreClient.Tests
             DownloadManagerController.AbortAndReset();
             DownloadManagerPlus.AbortAndResetManager();
             DownloadManagerPlus.StartManager();
+            return Files(treeView.TopNode).ToList();
+        }
+
+        /// <summary>Prepares, then starts the eight download managers as DownloadForm does.</summary>
+        private void StartRestore(string destination, Action onCompleted)
+        {
+            List<FileRepresentation> files = PrepareRestore(destination);
             string fileReps = Path.Combine(server.Root, "reps-" + Guid.NewGuid().ToString("N"));
-            foreach (FileRepresentation file in Files(treeView.TopNode))
+            foreach (FileRepresentation file in files)
                 Assert.True(DownloadManagerPlus.SerializeFileRep(file, fileReps));
             DownloadManagerPlus.NoMoreFilesFlag = true;
             DownloadManagerPlus.SerializedFileRepsPath = fileReps;
@@ -106,6 +113,38 @@ namespace RestoreClient.Tests
             }
             foreach (string name in new[] { "docs/one.txt", "docs/big.bin", "notes.txt" })
                 Assert.Equal(File.ReadAllBytes(Path.Combine(server.Source, name)), File.ReadAllBytes(Path.Combine(destination, "C", "station", name)));
+        }
+
+        /// <summary>
+        /// One manager restores "latest": a file unchanged since the first backup, then one changed
+        /// in a second backup, each in its own newest version.
+        /// </summary>
+        [Fact]
+        public void LatestRestoresEachFilesOwnNewestVersion()
+        {
+            server.WriteSourceFile("notes.txt", 20);
+            server.Backup();
+            string destination = Path.Combine(server.Root, "latest") + "/";
+            List<FileRepresentation> files = PrepareRestore(destination);
+            Settings.Instance.TempDir = Path.Combine(server.Root, "DTK_TEMP") + "/";
+            foreach (string name in new[] { "one.txt", "notes.txt" })
+                DownloadManagerPlus.FileRepsQueue.Enqueue(files.Single(f => f.Name == name));
+            var worker = new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true };
+            var plus = new DownloadManagerPlus(worker, destination, true, false, "Latest");
+            worker.DoWork += (s, e) => plus.Start();
+            worker.RunWorkerAsync();
+            string restored = Path.Combine(destination, "C", "station", "notes.txt");
+            try
+            {
+                DateTime end = DateTime.Now.AddMinutes(1);
+                while (DateTime.Now < end && !(File.Exists(restored) && DownloadManagerPlus.IsDecrypting.All(o => !o.Value)))
+                    Thread.Sleep(100);
+            }
+            finally
+            {
+                Stop();
+            }
+            Assert.Equal(File.ReadAllBytes(Path.Combine(server.Source, "notes.txt")), File.ReadAllBytes(restored));
         }
 
         [Fact]

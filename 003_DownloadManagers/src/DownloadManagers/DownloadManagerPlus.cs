@@ -4,6 +4,7 @@ using System.Linq;
 using System.Data;
 using System.Text;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.IO;
 using System.ComponentModel;
 using System.ServiceModel;
@@ -41,7 +42,7 @@ namespace DownloadManagers
         private BackgroundWorker backgroundWorker;
         private List<FileRepresentation> CheckedNodesList = null;
         public const int MAX_QUEUE_SIZE = 50000000;
-        public static Dictionary<int, bool> IsDecrypting = new Dictionary<int, bool>();
+        public static ConcurrentDictionary<int, bool> IsDecrypting = new ConcurrentDictionary<int, bool>();
         private Queue<PlanItem> _DecryptQueue;
         public Queue<PlanItem> DecryptQueue
         {
@@ -50,7 +51,7 @@ namespace DownloadManagers
         }
         private static Queue<FileRepresentation> _FileRepsQueue = new Queue<FileRepresentation>(MAX_QUEUE_SIZE);
 
-        public static Dictionary<int, bool> IsDownloading = new Dictionary<int, bool>();
+        public static ConcurrentDictionary<int, bool> IsDownloading = new ConcurrentDictionary<int, bool>();
 
         public static Queue<FileRepresentation> FileRepsQueue
         {
@@ -67,8 +68,8 @@ namespace DownloadManagers
             
             while (IsDecrypting.Any() || IsDownloading.Any())
             {
-                IsDecrypting = new Dictionary<int, bool>();
-                IsDownloading = new Dictionary<int, bool>();
+                IsDecrypting = new ConcurrentDictionary<int, bool>();
+                IsDownloading = new ConcurrentDictionary<int, bool>();
                 Thread.Sleep(500);
             }
 
@@ -106,7 +107,7 @@ namespace DownloadManagers
 
             InstanceID = ID_Giver = ID_Giver + 1;
 
-            IsDecrypting.Add(InstanceID, false);
+            IsDecrypting.TryAdd(InstanceID, false);
 
             GlobalParameters.GlobalCommands.WriteToLog(String.Format("Initializing Restorer Download Manager.."));
             DecryptQueue = new Queue<PlanItem>();
@@ -160,14 +161,16 @@ namespace DownloadManagers
                         return;
                     }
 
-                    RestoreFile(DecryptQueue.Dequeue());
+                    PlanItem decryptItem;
+                    lock (DequeueLockObject) { decryptItem = DecryptQueue.Dequeue(); }
+                    RestoreFile(decryptItem);
 
                     if (DecryptQueue.Count == 0) DecryptQueueWorker.ReportProgress(0);
                     else DecryptQueueWorker.ReportProgress(100 / DecryptQueue.Count + 1);
                 }
-                catch
+                catch (Exception ex)
                 {
-
+                    GlobalParameters.GlobalCommands.WriteToLog("Error: could not restore file." + Environment.NewLine + "Exception: " + ex);
                 }
             }
         }
@@ -209,6 +212,7 @@ namespace DownloadManagers
                     }
                     catch (Exception ex)
                     {
+                        GlobalParameters.GlobalCommands.WriteToLog("Error: could not restore file." + Environment.NewLine + "Exception: " + ex);
                         Thread.Sleep(1000);
                     }
                 }
@@ -243,7 +247,7 @@ namespace DownloadManagers
 
         private void ReturnBackToQueueForDump(FileRepresentation file)
         {
-            FileRepsQueue.Enqueue(file);
+            lock (DequeueLockObject) { FileRepsQueue.Enqueue(file); }
         }
 
         private void ReleaseMemory(FileRepresentation file)
@@ -515,7 +519,7 @@ namespace DownloadManagers
                 }
             }
 
-			if(version.ToLower().Contains("latest")) version = fileRepresentation.GetVersions().ToList().OrderBy(o => o.Key).Last().Value;
+			var fileVersion = version.ToLower().Contains("latest") ? fileRepresentation.GetVersions().ToList().OrderBy(o => o.Key).Last().Value : version;
 			
             var retry = false;
             while (!retry)
@@ -543,7 +547,7 @@ namespace DownloadManagers
 
                     var maxDate = new DateTime(1800, 1, 1);
 
-                    var resultSection = fileRepresentation.GetAppropriateFileParts(this.version);
+                    var resultSection = fileRepresentation.GetAppropriateFileParts(fileVersion);
                     
 					for(var i = 0; i < resultSection.Count;i++)
 					{
@@ -668,14 +672,14 @@ namespace DownloadManagers
                                         backgroundWorker.ReportProgress(0, eventArgs2);
                                     }
 
-                                    var eventArgs3 = new FileProcessFinishedEventArgs(0, item);
+                                    var eventArgs3 = new FileProcessFinishedEventArgs(0, plan[doneFileIndex]);
                                     backgroundWorker.ReportProgress(0, eventArgs3);
                                     try
                                     {
                                         long fileSize = new FileInfo(Temp).Length;
 
-                                        item.Status = PlanItemStatus.Finished;
-                                        var eventArgs4 = new FileRestoreFinishedEventArgs(fileSize, item);
+                                        plan[doneFileIndex].Status = PlanItemStatus.Finished;
+                                        var eventArgs4 = new FileRestoreFinishedEventArgs(fileSize, plan[doneFileIndex]);
                                         backgroundWorker.ReportProgress(0, eventArgs4);
                                     }
                                     catch { }
@@ -714,7 +718,7 @@ namespace DownloadManagers
                                 time = System.DateTime.Now.Ticks.ToString();
                                 
                             while (DecryptQueue.Count > 10000) Thread.Sleep(10);
-                                DecryptQueue.Enqueue(item);
+                                lock (DequeueLockObject) { DecryptQueue.Enqueue(item); }
                                 // ReportProgress tells the main thread you have finished
                                 var eventArgs2 = new FileProcessFinishedEventArgs(0, item);
                                 backgroundWorker.ReportProgress(0, eventArgs2);
@@ -875,12 +879,13 @@ namespace DownloadManagers
                     {
                        
                         var mlphandler = new MiniLongPathHandler();
-                        mlphandler.WriteBytes(tempDirRaw.FullName + planItem.Name, resultPart);
+                        mlphandler.WriteBytes(filePathNoExt2, resultPart);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
-
+                    GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file part {0} - {1}", planItem.Name, ex.Message));
+                    return;
                 }
 
             }
@@ -962,9 +967,10 @@ namespace DownloadManagers
                         {
                             var w = System.Text.Encoding.Default.GetString(lonpath);
                             bb = w.TrimEnd('\0');
+                            GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, bb));
                         }
                         else {
-                            globalCommands.MoveWithCreateDir(file2, file, allowOverwrite: AllowOverWrite(fileExits));
+                            globalCommands.MoveWithCreateDir(file2, file, allowOverwrite: overwriteExistingFiles || AllowOverWrite(fileExits));
 
                             SetFileDates(file, planItem.CreateDated, planItem.ModifiedDate);
                         }
@@ -996,8 +1002,9 @@ namespace DownloadManagers
                 }
                 catch { }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", destFile, ex.Message));
             }
         }
 
@@ -1125,7 +1132,8 @@ namespace DownloadManagers
                     using (FileStream fileStream = new FileStream(string.Format(@"{0}\\FileRep{1}", tempDir, c++), 
                         FileMode.Create))
                     {
-                        var fileRep = FileRepsQueue.Dequeue();
+                        FileRepresentation fileRep;
+                        lock (DequeueLockObject) { fileRep = FileRepsQueue.Dequeue(); }
                         FileRepSerializer.WriteObject(fileStream, fileRep);
                     }
                        
@@ -1171,7 +1179,7 @@ namespace DownloadManagers
                         FileMode.Open))
                     {
                         var file = (FileRepresentation)FileRepSerializer.ReadObject(fileStream);
-                        FileRepsQueue.Enqueue(file);
+                        lock (DequeueLockObject) { FileRepsQueue.Enqueue(file); }
                     }
                     File.Delete(f);
                 }
@@ -1212,7 +1220,7 @@ namespace DownloadManagers
 	                        FileMode.Open))
 	                    {
 	                        var file = (FileRepresentation)FileRepSerializer.ReadObject(fileStream);
-	                        FileRepsQueue.Enqueue(file);
+	                        lock (DequeueLockObject) { FileRepsQueue.Enqueue(file); }
 	                    }
 	                    
 	                    File.Move(f, f + ".needVerify");
