@@ -35,7 +35,7 @@ namespace RestoreClient.Tests
             File.Copy(server.ConfigFile, besideProgram);
             try
             {
-                Environment.CurrentDirectory = server.Root;
+                Environment.CurrentDirectory = Directory.CreateDirectory(Path.Combine(server.Root, "elsewhere")).FullName;
                 ClientSettings.Reset();
                 Assert.Equal("pc1", ClientSettings.LoadClientSettings(Path.Combine(server.Root, "none.dat"), "").ClientStationName);
             }
