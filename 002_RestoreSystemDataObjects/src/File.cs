@@ -153,12 +153,12 @@ namespace RestoreSystem.DataObjects
 					// swallowed.
 					try
 					{
-						if(SL.ContainsKey(Sl2.Keys[j]))
+						if(SL.ContainsValue(Sl2.Values[j]))
 						{
 							int index = SL.IndexOfValue(Sl2.Values[j]);
 							DateTime temp;
 							temp	  = SL.Keys[index];
-							if(temp.CompareTo(Sl2.Keys[j])==1)
+							if(temp.CompareTo(Sl2.Keys[j])==1 && !SL.ContainsKey(Sl2.Keys[j]))
 							{
 								SL.RemoveAt(index);
 								SL.Add(Sl2.Keys[j],Sl2.Values[j]);
@@ -189,20 +189,18 @@ namespace RestoreSystem.DataObjects
 				{
 				
 					// Each version keeps its earliest date: with {day 5: "0x03"} here and {day 2:
-					// "0x03"} from the subfolder, the entry becomes {day 2: "0x03"}.
+					// "0x03"} from the subfolder, the entry becomes {day 2: "0x03"}; when another
+					// version already holds day 2, the entry stays {day 5: "0x03"}.
 					if(SL.ContainsValue(Sl.Values[j]))
 					{
                       
 						int index = SL.IndexOfValue(Sl.Values[j]);
 						DateTime temp;
 						temp	  = SL.Keys[index];
-						if(temp.CompareTo(Sl.Keys[j])==1)
+						if(temp.CompareTo(Sl.Keys[j])==1 && !SL.ContainsKey(Sl.Keys[j]))
 						{
 							SL.RemoveAt(index);
-
-							// The key check stops Add from throwing when another version already
-							// holds that date; the version is then left out.
-							if(!SL.ContainsKey(Sl.Keys[j]))SL.Add(Sl.Keys[j],Sl.Values[j]);
+							SL.Add(Sl.Keys[j],Sl.Values[j]);
 						}
 						
 					}
@@ -265,8 +263,8 @@ namespace RestoreSystem.DataObjects
 		}
 
 		/// <summary>
-		/// True when some checked entry is a substring of toFind, so items at or below a checked
-		/// node match.
+		/// True when some checked entry is toFind or one of its parent folders, so items at or
+		/// below a checked node match.
 		/// </summary>
 		private bool DeepSearch(string toFind, List<string> CheckedNodesList)
 		{
@@ -274,7 +272,7 @@ namespace RestoreSystem.DataObjects
 			bool rVal = false;
 			foreach(string temp in CheckedNodesList)
 			{
-				if(toFind.Contains(temp))
+				if(toFind == temp || toFind.StartsWith(temp + "\\"))
 				{
 					rVal = true;
 					break;
@@ -499,7 +497,8 @@ namespace RestoreSystem.DataObjects
 		}
 
 		/// <summary>
-		/// Maps each version's earliest date to its code, dropping a version when its parts plus
+		/// Maps each version's earliest date to its code (a later one of its dates when another
+		/// version holds the earliest), dropping a version when its parts plus
 		/// all older parts leave a gap among sections zero to the highest.
 		/// </summary>
 		public System.Collections.Generic.SortedList<DateTime, string> GetVersions()
@@ -517,7 +516,7 @@ namespace RestoreSystem.DataObjects
 					int index = versions.IndexOfValue(fileParts[i].Version);
 					DateTime temp;
 					temp	  = versions.Keys[index];
-					if(temp.CompareTo(fileParts[i].DateTime)==1)
+					if(temp.CompareTo(fileParts[i].DateTime)==1 && !versions.ContainsKey(fileParts[i].DateTime))
 					{
 						versions.RemoveAt(index);
 						versions.Add(fileParts[i].DateTime,fileParts[i].Version);

@@ -43,6 +43,15 @@ namespace RestoreClient.Tests
         }
 
         [Fact]
+        public void AnOlderPartDatedLikeAnotherVersionKeepsBothVersions()
+        {
+            FileRepresentation file = File(@"C:\docs\a.txt", Part(0, 1, 10, Day1), Part(0, 2, 10, Day2), Part(1, 2, 10, Day1));
+            var folder = new FolderRepresentation { Files = new[] { file }, SubFolders = new FolderRepresentation[0] };
+            folder.GetVersions();
+            Assert.Equal(new[] { ".V001", ".V002" }, folder.GetVersionsResult.Values);
+        }
+
+        [Fact]
         public void FolderVersionsKeepEachVersionsEarliestDateAndSizeCountsOnlyCheckedItems()
         {
             var sub = new FolderRepresentation { PathOnClient = @"C:\docs\sub\", Files = new[] { File(@"C:\docs\sub\b.txt", Part(0, 1, 40, Day1.AddHours(1)), Part(0, 2, 60, Day2)) }, SubFolders = new FolderRepresentation[0] };
@@ -55,6 +64,15 @@ namespace RestoreClient.Tests
 
             Assert.Equal(60, root.GetSize(".V002", new List<string> { @"[root]\c:\docs\sub" }));
             Assert.Equal(45, root.GetSize(".V001", new List<string> { @"[root]\c:\docs" }));
+        }
+
+        [Fact]
+        public void AVersionInTwoFilesOfAFolderIsListedOnceAtItsEarliestDate()
+        {
+            var folder = new FolderRepresentation { Files = new[] { File(@"C:\docs\a.txt", Part(0, 1, 5, Day1), Part(0, 2, 5, Day2.AddHours(1))), File(@"C:\docs\b.txt", Part(0, 2, 5, Day2)) }, SubFolders = new FolderRepresentation[0] };
+            folder.GetVersions();
+            Assert.Equal(new[] { Day1, Day2 }, folder.GetVersionsResult.Keys);
+            Assert.Equal(new[] { ".V001", ".V002" }, folder.GetVersionsResult.Values);
         }
     }
 }
