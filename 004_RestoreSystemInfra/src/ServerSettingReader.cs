@@ -194,10 +194,10 @@ namespace RestoreSystem.Infra
         /// </summary>
         /// <param name="clientNum">[in] - Client Index.</param>
         /// <param name="stationNum">[in] - Station Index.</param>
-        /// <param name="pLastBackup">[in, out] - Station Last Backup End.</param>
+        /// <param name="pLastBackup">[out] - Station Last Backup End.</param>
         [DllImport("ServerSettingReader.dll")]
         public static extern void GetStationLastBackupEnd(Int32 clientNum,
                                                         Int32 stationNum,
-                                                        DateTime pLastBackup);
+                                                        out DateTime pLastBackup);
     }
 }

@@ -12,7 +12,7 @@
  *   [Dealer0], [Dealer1], ...          Name, Password, StoreDir, EMail, ID
  *   [Client0], [Client1], ...          Name, DoneAccounting, StorageOption, DealerID,
  *                                      StorageSize, MaxStorageSize, NumOfStations
- *   [Client0.Station0], ...            Name, Desc
+ *   [Client0.Station0], ...            Name, Desc, LastBackupEnd (YYYY-MM-DD HH:MM:SS)
  * Dealers and clients are numbered from 0 without gaps; their count is the number of
  * consecutive [DealerN] / [ClientN] sections. A client's NumOfStations defaults to the number
  * of its consecutive [ClientN.StationM] sections.
@@ -22,13 +22,15 @@
  * String getters write at most 255 characters plus NUL: pass buffers of 256 bytes.
  * GetDefaultStoreOption, GetClientDoneAccounting and GetClientStorageOption write one byte:
  * the setting's number (e.g. DoneAccounting=1 gives buffer[0] == 1). Unknown entries give ""
- * or 0. GetStationLastBackupEnd receives the DateTime by value (Mono passes it as an OLE date
- * double), so nothing can be returned through it: it is accepted and ignored.
+ * or 0. GetStationLastBackupEnd writes LastBackupEnd as an OLE date (a double of days since
+ * 1899-12-30) through its DateTime pointer, bound as out (Mono cannot marshal a ref DateTime).
  */
+#define _DEFAULT_SOURCE
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <strings.h>
+#include <time.h>
 
 #define TEXT_MAX 256
 
@@ -155,4 +157,16 @@ void GetClientNumOfStations(int c, int *pNum)
 }
 void GetStationName(int c, int s, char *buffer) { copy_text(buffer, get("Name", "Client%d.Station%d", c, s)); }
 void GetStationDesc(int c, int s, char *buffer) { copy_text(buffer, get("Desc", "Client%d.Station%d", c, s)); }
-void GetStationLastBackupEnd(int c, int s, double lastBackup) { (void)c; (void)s; (void)lastBackup; }
+void GetStationLastBackupEnd(int c, int s, double *pLastBackup)
+{
+    struct tm t;
+    double date = 0;
+    memset(&t, 0, sizeof t);
+    if (sscanf(get("LastBackupEnd", "Client%d.Station%d", c, s), "%d-%d-%d %d:%d:%d",
+               &t.tm_year, &t.tm_mon, &t.tm_mday, &t.tm_hour, &t.tm_min, &t.tm_sec) >= 3) {
+        t.tm_year -= 1900;
+        t.tm_mon -= 1;
+        date = 25569.0 + timegm(&t) / 86400.0;
+    }
+    if (pLastBackup) *pLastBackup = date;
+}

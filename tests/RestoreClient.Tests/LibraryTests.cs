@@ -69,7 +69,8 @@ namespace RestoreClient.Tests
         {
             string path = Path.Combine(Path.GetTempPath(), "server-" + Guid.NewGuid() + ".ini");
             File.WriteAllText(path, "[Server]\nSMTPServer=mail.local\n[Dealer0]\nName=north\nID=7\n" +
-                "[Client0]\nName=acme\nNumOfStations=2\nStorageSize=4096\n[Client0.Station0]\nName=pc1\n[Client0.Station1]\nName=pc2\n");
+                "[Client0]\nName=acme\nNumOfStations=2\nStorageSize=4096\n[Client0.Station0]\nName=pc1\n[Client0.Station1]\nName=pc2\n" +
+                "LastBackupEnd=2026-01-02 10:30:00\n");
             int result = 0;
             ServerSettingReader.LoadSettings(path, ref result);
             Assert.True(result > 0);
@@ -84,6 +85,9 @@ namespace RestoreClient.Tests
             Assert.Equal(new long[] { 1, 7, 1, 2, 4096 }, new long[] { dealers, dealerId, clients, stations, size });
             Assert.Equal("north", Text(b => ServerSettingReader.GetDealerName(0, b)));
             Assert.Equal("pc2", Text(b => ServerSettingReader.GetStationName(0, 1, b)));
+            DateTime lastBackup;
+            ServerSettingReader.GetStationLastBackupEnd(0, 1, out lastBackup);
+            Assert.Equal(new DateTime(2026, 1, 2, 10, 30, 0), lastBackup);
 
             ServerSettingReader.LoadSettings(path + "-missing", ref result);
             Assert.Equal(0, result);
