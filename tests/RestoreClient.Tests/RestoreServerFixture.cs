@@ -23,6 +23,7 @@ namespace RestoreClient.Tests
             WriteSourceFile(@"docs/one.txt", 100);
             WriteSourceFile(@"docs/big.bin", 10000);
             WriteSourceFile(@"notes.txt", 10);
+            Directory.CreateDirectory(Path.Combine(Source, "docs", "empty"));
             Backup();
             RunServer("--store", Store, "--client", "demo", "--station", "pc1", "--config", ConfigFile).WaitForExit();
             server = RunServer("--store", Store, "--serve");

@@ -122,6 +122,7 @@ namespace RestoreSystem.RestoreClient
         #region Methods
         private void GetFilesToDownload(FolderRepresentation foldweRepresentation)
         {
+            if (foldweRepresentation == null) return; // null when the restore was aborted
             SetSerialazionPath();
             try
             {
@@ -204,6 +205,7 @@ namespace RestoreSystem.RestoreClient
         {
             StartWaitingForm( );
             FolderRepresentation returnObj = null;
+            int count = 0;
             try
             {
                 if (_serverProxy == null) SetServerProxy();
@@ -262,6 +264,7 @@ namespace RestoreSystem.RestoreClient
 
                                         while (progress != "READY")
                                         {
+                                            if (abortClicked) return null;
                                             progress = _serverProxy.CreateFolderRepresentationSplited(_clientSettings.ClientName, _clientSettings.ClientStationName, _clientSettings.EncriptionPassword, localPath, ticketID);
                                             Thread.Sleep(500);
                                             Application.DoEvents();
@@ -287,6 +290,7 @@ namespace RestoreSystem.RestoreClient
                                     {
                                         SetServerProxy();
                                         System.Threading.Thread.Sleep(1000);
+                                        if (!RetryAfterFailure(ref count, ServerFailedMessage)) return null;
                                     }
                                 }
 
@@ -338,6 +342,7 @@ namespace RestoreSystem.RestoreClient
                     {
 
                     }
+                    if (returnObj == null && !RetryAfterFailure(ref count, ServerFailedMessage)) return null;
                 }
                 return returnObj;
             }
@@ -355,6 +360,7 @@ namespace RestoreSystem.RestoreClient
         public FileRepresentation GetFileRepresentationFromServer(string Path, string filename)
         {
             FolderRepresentation subFolderRepresentation = GetFolderRepresentationFromServer(Path);
+            if (subFolderRepresentation == null) return null;
             List<FileRepresentation> files = subFolderRepresentation.Files.Where(o => o.Name == filename).ToList();
             return files[0];
         }
@@ -391,7 +397,7 @@ namespace RestoreSystem.RestoreClient
             }
             #endregion
 
-            if (totalStreamSize == 0) return;
+            if (totalStreamSize == 0) { x.Close(); return; }
             long bytesDownloaded = 0;
 
             int bytesRead = 0;
@@ -426,7 +432,7 @@ namespace RestoreSystem.RestoreClient
                     {
                         try
                         {
-                            _serverProxy.Close();
+                            _serverProxy.Abort();
                             _serverProxy = null;
                             SetServerProxy();
                             readyfileStream = null;
@@ -443,14 +449,14 @@ namespace RestoreSystem.RestoreClient
                         break;
                     }
                 }
-            } while (bytesRead > 0);
+            } while (bytesRead > 0 || networkFailAttemps > 0);
             e.Result = x;
         }
 
         void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            bg_result = (FileStream)e.Result;
-            bg_result.Position = 0;
+            bg_result = e.Error == null ? (FileStream)e.Result : null;
+            if (bg_result != null) bg_result.Position = 0;
 
         }
 
@@ -464,6 +470,7 @@ namespace RestoreSystem.RestoreClient
 
             foreach (FileRepresentation fileRep in fileRepresentation)
             {
+                int count = 0;
                 while (true)
                 {
                     try
@@ -476,7 +483,7 @@ namespace RestoreSystem.RestoreClient
                     }
                     catch
                     {
-
+                        if (!RetryAfterFailure(ref count, "Could not save the list of files to restore (disk full ?).")) return;
                     }
 
                 }
@@ -492,6 +499,27 @@ namespace RestoreSystem.RestoreClient
                 throw new Exception("Failed to serialize FileRepresentation");
 
             return;
+        }
+
+        private const string ServerFailedMessage = "Could not get the folder data from the server.\r\nPlease check internet connection and retry\r\nOr cancel to close this restore process.";
+
+        /// <summary>
+        /// Counts a failed attempt and waits a second before the next one; after ten failures it asks
+        /// whether to retry. Cancel aborts the restore and closes this form, and false is returned.
+        /// </summary>
+        private bool RetryAfterFailure(ref int count, string message)
+        {
+            System.Threading.Thread.Sleep(1000);
+            if (++count < 10)
+                return true;
+            count = 0;
+            if (FormOkCancelMsg.ShowMsg(message, 1, "Retry", "Cancel") == DialogResult.OK)
+                return true;
+            abortClicked = true;
+            DownloadManagerController.AbortAndReset();
+            DownloadManagerPlus.AbortAndResetManager();
+            this.Close();
+            return false;
         }
         #endregion
 
@@ -954,6 +982,8 @@ namespace RestoreSystem.RestoreClient
                     retVal = treeViewManager.ExapndTreeViewNodeAllLevels(node, this);
 
                     treeView.EndEdit();
+                    if (!retVal)
+                        break;
                 }
                 if (!retVal)
                 {
@@ -1039,6 +1069,8 @@ namespace RestoreSystem.RestoreClient
                 {
                     if (fileRepresentation.FileParts == null)
                         fileRepresentation = GetFileRepresentationFromServer(fileRepresentation.FullPathOnServer,fileRepresentation.Name);
+                    if (fileRepresentation == null)
+                        return false;
                     versions = fileRepresentation.GetVersions();
                     for (int i = 0; i < versions.Count; i++)
                     {
@@ -1159,12 +1191,14 @@ namespace RestoreSystem.RestoreClient
                 waitForm.lableText = "Extracting Versions Information...";
                 waitForm.Invoke(new MethodInvoker(() => { waitForm.Show(); waitForm.BringToFront(); }));
                 this.Enabled = false;
+                bool extracting = true;
                 this.BeginInvoke(new MethodInvoker(() =>
                                         {
-                                            ExpandFoldersAndExtractVersion();
+                                            try { ExpandFoldersAndExtractVersion(); }
+                                            finally { extracting = false; }
                                         }));
 
-                while (!versionsExtracted)
+                while (extracting)
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(100);
@@ -1616,12 +1650,14 @@ namespace RestoreSystem.RestoreClient
 
         private void StartRestore()
         {
-            StartDownloadManagerProcess();
+            if (!StartDownloadManagerProcess())
+                return;
 
 
 
             foreach (RadTreeNode node in this.treeNodes)
             {
+                if (abortClicked) return;
                 if (node.Name == "[...]")
                 {
                     continue;
@@ -1645,7 +1681,7 @@ namespace RestoreSystem.RestoreClient
             System.Windows.Forms.Application.DoEvents();
         }
 
-        private void StartDownloadManagerProcess()
+        private bool StartDownloadManagerProcess()
         {
             DownloadManagers.Settings.Instance.ClientName = _clientSettings.ClientName;
             DownloadManagers.Settings.Instance.EncKey = _clientSettings.EncriptionKey;
@@ -1672,14 +1708,14 @@ namespace RestoreSystem.RestoreClient
                 Settings.Instance.RestoreFiles = true;
             }
 
-            StartNewDownloadProcess();
+            return StartNewDownloadProcess();
         }
        
 
 
-        private void StartNewDownloadProcess()
+        private bool StartNewDownloadProcess()
         {
-            StartRestoringThreads();
+            return StartRestoringThreads();
         }
 
         private void dK_Button1_Click_1(object sender, EventArgs e)
@@ -1734,12 +1770,14 @@ namespace RestoreSystem.RestoreClient
         private int filesToRestore { get; set; }
         private int filesRestored { get; set; }
 
-        private void StartRestoringThreads()
+        private bool StartRestoringThreads()
         {
             ResetDownloadManagerStaticObejcts();
-            SetStartRestoreGFX();
+            if (!SetStartRestoreGFX())
+                return false;
             StartDeserializerThread();
             StartDownloadManagers();
+            return true;
         }
 
         private void ResetDownloadManagerStaticObejcts()
@@ -1980,7 +2018,7 @@ namespace RestoreSystem.RestoreClient
 
 
 
-        private void SetStartRestoreGFX()
+        private bool SetStartRestoreGFX()
         {
             if (this.textBoxItemContent.Text.ToLower().TrimEnd('\\') == this.textBoxSaveLocation.Text.ToLower().TrimEnd('\\'))
             {
@@ -1990,7 +2028,7 @@ namespace RestoreSystem.RestoreClient
                 myForm.StartPosition = FormStartPosition.CenterParent;
                 myForm.ShowDialog();
                 if (myForm.Result == DialogResult.No)
-                    return;
+                    return false;
             }
 
             
@@ -2004,7 +2042,7 @@ namespace RestoreSystem.RestoreClient
             this.buttonEditSaveLocation.Enabled = false;
             radioButtonOverwrite.Enabled = false;
             radioButtonSkip.Enabled = false;
-
+            return true;
         }
 
         private void dateTimePicker1_MouseClick(object sender, MouseEventArgs e)
