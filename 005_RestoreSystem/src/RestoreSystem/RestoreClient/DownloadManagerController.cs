@@ -246,7 +246,8 @@ namespace RestoreSystem.RestoreClient
 
         static void DownloadManagerController_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            
+            if (e.Error != null)
+                GlobalParameters.GlobalCommands.WriteToLog("Error: download manager stopped." + Environment.NewLine + "Exception: " + e.Error);
         }
 
         /// <summary>
@@ -301,8 +302,16 @@ namespace RestoreSystem.RestoreClient
         static void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             DownloadManagerPlus plus = (DownloadManagerPlus)e.Argument;
-            plus.Start();
-
+            try
+            {
+                plus.Start();
+            }
+            finally
+            {
+                // A manager whose Start throws counts as done too (its error is logged on completion),
+                // so CloseDownloaders does not wait for it forever; the others go on with the queue.
+                plus.AllDone = true;
+            }
         }
     }
 }
