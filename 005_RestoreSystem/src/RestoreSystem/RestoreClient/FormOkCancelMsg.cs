@@ -28,8 +28,9 @@ namespace RestoreSystem.RestoreClient
             frmMsg.CancelBtnText = CancelText;
             // Overrides the designer's CenterParent.
             frmMsg.StartPosition = FormStartPosition.CenterScreen;
-            frmMsg.ShowDialog();
-            return frmMsg.DialogResult;
+            DialogResult result = frmMsg.ShowDialog();
+            frmMsg.Dispose();
+            return result;
         }
         public string OkBtnText { get { return this.dK_Button1.Text_; } set { dK_Button1.Text_ = value; } }
         public string CancelBtnText { get { return this.dK_ButtonCancel.Text_; } set { dK_ButtonCancel.Text_ = value; } }
