@@ -27,13 +27,13 @@ internal class MiniLongPathHandler
             // يتم محاولة استدعاء واجهة البرمجة الملف وفتحه
             // في حال عدم وجود ملف يتم إنشاؤه
             WinApiFile LongFile;
-            // If opening with OPEN_ALWAYS throws, a second attempt creates the file with
-            // CREATE_NEW.
+            // CREATE_ALWAYS truncates an existing file; if it throws, a second attempt creates the
+            // file with CREATE_NEW.
             try
             {
                 LongFile = new WinApiFile(FileName,
                         WinApiFile.DesiredAccess.GENERIC_WRITE,
-                        WinApiFile.CreationDisposition.OPEN_ALWAYS);
+                        WinApiFile.CreationDisposition.CREATE_ALWAYS);
             }
             catch
             {
@@ -42,10 +42,16 @@ internal class MiniLongPathHandler
                         WinApiFile.CreationDisposition.CREATE_NEW);
             }
             // اكتب البيانات
-            LongFile.Write(buffer, (uint)buffer.Length);
-            // أغلق الملف
-            LongFile.Close();
-            LongFile.Dispose();
+            try
+            {
+                LongFile.Write(buffer, (uint)buffer.Length);
+            }
+            finally
+            {
+                // أغلق الملف
+                LongFile.Close();
+                LongFile.Dispose();
+            }
         }
         catch
         {
