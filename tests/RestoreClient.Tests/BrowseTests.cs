@@ -1,5 +1,12 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using GlobalParameters;
 using RestoreSystem.DataObjects;
 using RestoreSystem.RestoreClient;
 using Telerik.WinControls.Enumerations;
@@ -19,8 +26,9 @@ namespace RestoreClient.Tests
         }
 
         /// <summary>
-        /// Browses in the main window's tree, then checks a folder, the whole station and unchecks
-        /// one file there, as the user does before Restore Selected.
+        /// Browses in the main window's tree (the loading window shows while a folder expands), then
+        /// checks a folder, the whole station and unchecks one file there, and presses Restore
+        /// Selected with no node selected.
         /// </summary>
         [Fact]
         public void TreeShowsTheRootThenOneLevelPerExpandedFolderAndChecksPropagate()
@@ -39,6 +47,9 @@ namespace RestoreClient.Tests
                 Assert.True(manager.ExapndTreeViewNodeSingleLevel(drive, true));
                 RadTreeNode station = drive.Nodes.Single();
                 Assert.True(manager.ExapndTreeViewNodeSingleLevel(station, true));
+                manager.ExapndTreeViewNodeSingleLevel(station, false); // expanded already: returns at once
+                System.Threading.Thread.Sleep(1500); // the loading window has been shown by then
+                Assert.True(WaitFor(() => !Application.OpenForms.OfType<FormLoading>().Any()));
                 Assert.Equal(new[] { "docs", "notes.txt" }, station.Nodes.Select(n => n.Text));
                 Assert.Equal(@"[Root]\C:\station\notes.txt", station.Nodes[1].FullPath);
                 Assert.IsType<FileRepresentation>(station.Nodes[1].Tag);
@@ -57,6 +68,124 @@ namespace RestoreClient.Tests
                 Check(treeView, station.Nodes[1], false);
                 Assert.Equal(ToggleState.Indeterminate, station.CheckState);
                 Assert.Equal(ToggleState.Indeterminate, treeView.TopNode.CheckState);
+
+                treeView.SelectedNode = null;
+                using (new Dialogs(null))
+                    typeof(Form1).GetMethod("buttonRestoreSelected_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
+                Application.OpenForms.OfType<DownloadForm>().Single().Dispose(); // closing would show the main window, which connects
+            }
+        }
+
+        /// <summary>
+        /// A folder's full tree comes as BinaryFormatter bytes (as DownloadForm fetches it too): the
+        /// representations are built from them, any other type is refused.
+        /// </summary>
+        [Fact]
+        public void TheFullTreeLoadsThroughTheRepresentationBinderWhichRefusesOtherTypes()
+        {
+            var treeView = new RadTreeView();
+            var manager = new TreeViewManager(server.LoadClientSettings(), treeView);
+            Assert.True(manager.GetRootFolder());
+            Assert.True(manager.ExapndTreeViewNodeAllLevels(treeView.TopNode, null));
+            Assert.Equal("notes.txt", ((FolderRepresentation)treeView.TopNode.Tag).SubFolders[0].SubFolders[0].Files.Single().Name);
+
+            var folder = new FolderRepresentation { Files = new FileRepresentation[0], SubFolders = new FolderRepresentation[0] };
+            folder.GetVersionsResult.Add(DateTime.Today, ".V001");
+            Assert.Equal(new[] { DateTime.Today }, folder.GetVersionsResult.Keys); // once read, the list holds key and value lists
+            Assert.Equal(new[] { ".V001" }, folder.GetVersionsResult.Values);
+            Assert.Equal(new[] { ".V001" }, ((FolderRepresentation)Reload(folder)).GetVersionsResult.Values);
+            Assert.Throws<SerializationException>(() => Reload(new System.Drawing.Point(1, 2)));
+        }
+
+        /// <summary>
+        /// An unknown station fails the root folder and no server fails both expansions, each with
+        /// a message; Retry in the main window connects again.
+        /// </summary>
+        [Fact]
+        public void FailuresToGetFoldersAreReportedAndRetryConnectsAgain()
+        {
+            ClientSettings settings = server.LoadClientSettings();
+            var treeView = new RadTreeView();
+            var dialogs = new Dialogs(null);
+            using (dialogs)
+            {
+                ClientSettings.LoadClientSettings(settings.ClientName, "", "unknown", "", settings.EncriptionKey, settings.ServerAddress);
+                Assert.False(new TreeViewManager(ClientSettings.Settings, treeView).GetRootFolder());
+                Assert.Empty(treeView.Nodes);
+
+                DownloadManagers.Settings.Instance.ServerAddress = "127.0.0.2";
+                GlobalCommands.RESTORE_ACTIVE_ADDRESS = string.Empty;
+                try
+                {
+                    var manager = new TreeViewManager(settings, treeView);
+                    RadTreeNode node = treeView.Nodes.Add("docs");
+                    node.Tag = new FolderRepresentation { PathOnServer = @"C#-#\station\docs\" };
+                    node.Nodes.Add("[...]").Name = "[...]";
+                    Assert.False(manager.ExapndTreeViewNodeSingleLevel(node, true));
+                    Assert.False(manager.ExapndTreeViewNodeAllLevels(node, null));
+                }
+                finally
+                {
+                    GlobalCommands.RESTORE_ACTIVE_ADDRESS = string.Empty;
+                }
+            }
+            Assert.Equal(3, dialogs.Shown);
+
+            string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DKConfig.dat");
+            server.WriteUnknownStationConfig(config);
+            try
+            {
+                using (new Dialogs(dialog => { if (dialog is FormOkCancelMsg) File.Copy(server.ConfigFile, config, true); }))
+                using (var form = new Form1())
+                {
+                    form.Show();
+                    Assert.Equal("[Root]", ((RadTreeView)form.Controls.Find("treeView1", true).Single()).TopNode.Text);
+                }
+            }
+            finally
+            {
+                File.Delete(config);
+            }
+        }
+
+        private static object Reload(object graph)
+        {
+            var stream = new MemoryStream();
+            new BinaryFormatter().Serialize(stream, graph);
+            stream.Position = 0;
+            return new BinaryFormatter { Binder = new RepresentationBinder() }.Deserialize(stream);
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 50 && !condition(); i++)
+                System.Threading.Thread.Sleep(100);
+            return condition();
+        }
+
+        /// <summary>Answers OK to each modal window the code shows meanwhile, after onShown.</summary>
+        private sealed class Dialogs : IDisposable
+        {
+            private readonly Timer timer = new Timer { Interval = 200 };
+            public int Shown;
+
+            public Dialogs(Action<Form> onShown)
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        Shown++;
+                        if (onShown != null) onShown(dialog);
+                        dialog.DialogResult = DialogResult.OK;
+                    }
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
             }
         }
 

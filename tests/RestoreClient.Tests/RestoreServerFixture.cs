@@ -26,6 +26,9 @@ namespace RestoreClient.Tests
             Backup();
             RunServer("--store", Store, "--client", "demo", "--station", "pc1", "--config", ConfigFile).WaitForExit();
             server = RunServer("--store", Store, "--serve");
+            // the client keeps downloaded folder lists in C:\temp and cleans c:\temp, as the start script prepares them
+            Directory.CreateDirectory("C:/temp");
+            Process.Start("ln", "-sfn C: c:").WaitForExit();
             for (int i = 0; i < 100; i++)
             {
                 try { new TcpClient("127.0.0.1", 208).Close(); break; }
@@ -52,6 +55,12 @@ namespace RestoreClient.Tests
             Process backup = RunServer("--store", Store, "--client", "demo", "--station", "pc1", "--section-size", "4096", "--backup", Source);
             backup.WaitForExit();
             Assert.Equal(0, backup.ExitCode);
+        }
+
+        /// <summary>Writes a DKConfig.dat for a station of another store, one that this server does not know.</summary>
+        public void WriteUnknownStationConfig(string file)
+        {
+            RunServer("--store", Path.Combine(Root, "other-store"), "--client", "demo", "--station", "unknown", "--config", file).WaitForExit();
         }
 
         /// <summary>Loads the station's settings from its DKConfig.dat, as the client does at start.</summary>

@@ -104,11 +104,13 @@ namespace RestoreClient
                     RestoreSystem.RestoreClient.FormOkMsg.ShowMsg(string.Format("Error Connecting to Server {0} \r\n\nCheck Your Internet Connection or Try Again Later.\r\n",DownloadManagers.Settings.Instance.ServerAddress), 1, System.Windows.Forms.FormStartPosition.CenterScreen);
                     System.Windows.Forms.MessageBox.Show(ef.Message);
                     this.Close();
+                    return;
                 }
                 if (ver > 4.9)
                 {
                     RestoreSystem.RestoreClient.FormOkMsg.ShowMsg("Newer version of restore client exists!\r\nPlease Download latestet version.\r\n\r\nExiting...",1,System.Windows.Forms.FormStartPosition.CenterScreen);
                     this.Close();
+                    return;
                 }
                
               
@@ -131,6 +133,8 @@ namespace RestoreClient
                     if (result == DialogResult.OK)
                     {
                         proceed = false;
+                        buttonConnectToServer_Click(sender, e);
+                        return;
                     }
                     else if (result == DialogResult.Cancel)
                     {
@@ -268,13 +272,14 @@ namespace RestoreClient
             df.StartPosition = FormStartPosition.CenterScreen;
 
             df.FormClosed += new FormClosedEventHandler(downloadForm_FormClosed);
-            if (treeView1.SelectedNode.Tag is FolderRepresentation)
+            RadTreeNode selectedNode = treeView1.SelectedNode ?? nodesList[0];
+            if (selectedNode.Tag is FolderRepresentation)
             {
-                df.SetFolderRepresentation((FolderRepresentation)treeView1.SelectedNode.Tag);
+                df.SetFolderRepresentation((FolderRepresentation)selectedNode.Tag);
             }
             else
             {
-                df.SetFileRepresentation((FileRepresentation)treeView1.SelectedNode.Tag);
+                df.SetFileRepresentation((FileRepresentation)selectedNode.Tag);
             }
 
             df.Show();
@@ -397,6 +402,7 @@ namespace RestoreClient
                 }
                 catch
                 {                                    
+                    if (serverProxy != null) serverProxy.Abort();
                     GlobalCommands.RESTORE_ACTIVE_ADDRESS = "net.tcp://" + DownloadManagers.Settings.Instance.ServerAddress + ":208/RestoreServer/NetTcp";
                     useAltPortNumber++;
                     continue;

@@ -303,7 +303,7 @@ namespace RestoreSystem.RestoreClient
                                     }
                                 }
 
-                                BinaryFormatter ber = new BinaryFormatter();
+                                BinaryFormatter ber = new BinaryFormatter() { Binder = new RepresentationBinder() };
                                 folderRepresentation = (FolderRepresentation)ber.Deserialize(bg_result);
                                 bg_result.Close();
                                 bg_result.Dispose();

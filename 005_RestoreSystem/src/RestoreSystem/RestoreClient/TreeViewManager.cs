@@ -74,6 +74,7 @@ namespace RestoreSystem.RestoreClient {
                 result = false;
             }
             
+            if (!result) return false;
 
             try {
                 RadTreeNode rootNode = new RadTreeNode();
@@ -101,6 +102,7 @@ namespace RestoreSystem.RestoreClient {
             bool result = false;
             Thread ShowLoadingScreenThread = null;
             if (!Silent) {
+                loadingMsg = null;
                 ShowLoadingScreenThread = new Thread(new ThreadStart(ShowLoadingScreen));
                 ShowLoadingScreenThread.Start();
             }
@@ -132,6 +134,7 @@ namespace RestoreSystem.RestoreClient {
                         
                             // No apropriate simple async call - initiate the call on the server and then call the async method
                             bool Success = false;
+                            int currentReconnectionRetries = 0;
                             byte[] workerData = null;
                             long lengthToReceive = 0;
 
@@ -160,6 +163,7 @@ namespace RestoreSystem.RestoreClient {
                                     bg.RunWorkerAsync(args);
                                     Success = true;
                                 } catch {
+                                    if (currentReconnectionRetries++ == 2) throw;
                                     SetServerProxy();
                                     Thread.Sleep(1000);
                                 }
@@ -171,7 +175,7 @@ namespace RestoreSystem.RestoreClient {
                             }
 
 
-                            BinaryFormatter formatter = new BinaryFormatter();
+                            BinaryFormatter formatter = new BinaryFormatter() { Binder = new RepresentationBinder() };
                             folderRepresentation = (FolderRepresentation)formatter.Deserialize(bg_result);
 
                             bg_result.Close();
@@ -205,6 +209,7 @@ namespace RestoreSystem.RestoreClient {
                         } else
                             result = true;
                     } catch {
+                        if (bg_result != null) bg_result.Close(); // e.g. a truncated download that does not deserialize
                         try {
                             string msg = "Error: could not retrieve details from server.";
                             FormOkMsg.ShowMsg(msg, 1, System.Windows.Forms.FormStartPosition.CenterScreen);
@@ -241,6 +246,8 @@ namespace RestoreSystem.RestoreClient {
                     result = true;
             } catch { } finally {
                 try {
+                    // the loading screen's thread may not have created or shown its form yet
+                    while (ShowLoadingScreenThread != null && ShowLoadingScreenThread.IsAlive && (loadingMsg == null || !loadingMsg.IsHandleCreated)) Thread.Sleep(10);
                     if (loadingMsg != null) loadingMsg.Invoke((MethodInvoker)(() => { try { loadingMsg.Close(); } catch { }; }));
                 } catch { };
             }
@@ -276,6 +283,7 @@ namespace RestoreSystem.RestoreClient {
                     DateTime timeDownloadingFolder_Start = DateTime.Now;
 
                     bool Success = false;
+                    int currentReconnectionRetries = 0;
                     byte[] workerData = null;
                     long lengthToReceive = 0;
 
@@ -307,6 +315,7 @@ namespace RestoreSystem.RestoreClient {
                             DownloadWorker.RunWorkerAsync(args);
                             Success = true;
                         } catch {
+                            if (currentReconnectionRetries++ == 2) throw;
                             SetServerProxy();
                             Thread.Sleep(1000);
                         }
@@ -319,7 +328,7 @@ namespace RestoreSystem.RestoreClient {
 
 
 
-                    BinaryFormatter formatter = new BinaryFormatter();
+                    BinaryFormatter formatter = new BinaryFormatter() { Binder = new RepresentationBinder() };
 
 
                     folderRepresentation = (FolderRepresentation)formatter.Deserialize(bg_result);
@@ -356,6 +365,7 @@ namespace RestoreSystem.RestoreClient {
                     } else
                         result = true;
                 } catch {
+                    if (bg_result != null) bg_result.Close(); // e.g. a truncated download that does not deserialize
 
                     DateTime timeDownloadingFolder_End = DateTime.Now;
                     try {
@@ -404,12 +414,13 @@ namespace RestoreSystem.RestoreClient {
             string tempPath = "C:\\temp";
             if (!Directory.Exists(tempPath)) Directory.CreateDirectory(tempPath);
             ClientSettings clientSettings = (ClientSettings)((object[])e.Argument)[1];
+            BackgroundWorker DownloadWorker = (BackgroundWorker)sender;
             
 
-            FileStream bg_result = new FileStream(tempPath + "\\tempFile.restoreData" + DateTime.Now.Ticks, FileMode.Create);
             System.IO.Stream stream = null;
             string status = string.Empty;
             long totalBytes = serverProxy.GetReadyFolderRepresentation("", clientSettings.ClientName, 0, clientSettings.ClientStationName, out status, out stream);
+            FileStream bg_result = new FileStream(tempPath + "\\tempFile.restoreData" + DateTime.Now.Ticks, FileMode.Create);
             long totalBytesReceived = 0;
             int readBytes = 0;
             byte[] data = new Byte[16384];
@@ -443,8 +454,7 @@ namespace RestoreSystem.RestoreClient {
 
                     if (currentReconnectionRetries++ < 2) {
                         try {
-                            this.serverProxy.Close();
-                            this.serverProxy = null;
+                            this.serverProxy.Abort();
                             SetServerProxy();
                             stream = null;
                             this.serverProxy.GetReadyFolderRepresentation(status, clientSettings.ClientName, bg_result.Seek(0, System.IO.SeekOrigin.End), clientSettings.ClientStationName, out status, out stream);
@@ -453,7 +463,7 @@ namespace RestoreSystem.RestoreClient {
                         };
                     } else break;
                 }
-            } while (readBytes > 0);
+            } while (readBytes > 0 || currentReconnectionRetries > 0);
 
             e.Result = bg_result;
 
@@ -482,6 +492,7 @@ namespace RestoreSystem.RestoreClient {
                     clientbinding.ReaderQuotas.MaxArrayLength = 943718400;
                     clientbinding.ReaderQuotas.MaxStringContentLength = 943718400;
 
+                    if (serverProxy != null) serverProxy.Abort();
                     serverProxy = new global::RestoreClient.RestoreService.ServiceRestoreServerClient(clientbinding, endPointAddress);
 
                     // Configuring the endpoint for unlimited amount of data transer
