@@ -49,7 +49,7 @@ namespace RestoreClient.Tests
                 Assert.True(manager.ExapndTreeViewNodeSingleLevel(station, true));
                 manager.ExapndTreeViewNodeSingleLevel(station, false); // expanded already: returns at once
                 System.Threading.Thread.Sleep(1500); // the loading window has been shown by then
-                Assert.True(WaitFor(() => !Application.OpenForms.OfType<FormLoading>().Any()));
+                Assert.True(RestoreTests.WaitPumpingMessages(() => !Application.OpenForms.OfType<FormLoading>().Any(), TimeSpan.FromSeconds(5)));
                 Assert.Equal(new[] { "docs", "notes.txt" }, station.Nodes.Select(n => n.Text));
                 Assert.Equal(@"[Root]\C:\station\notes.txt", station.Nodes[1].FullPath);
                 Assert.IsType<FileRepresentation>(station.Nodes[1].Tag);
@@ -70,7 +70,7 @@ namespace RestoreClient.Tests
                 Assert.Equal(ToggleState.Indeterminate, treeView.TopNode.CheckState);
 
                 treeView.SelectedNode = null;
-                using (new Dialogs(null))
+                using (RestoreTests.AnswerDialogs(dialog => DialogResult.OK))
                     typeof(Form1).GetMethod("buttonRestoreSelected_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, null });
                 Application.OpenForms.OfType<DownloadForm>().Single().Dispose(); // closing would show the main window, which connects
             }
@@ -106,8 +106,8 @@ namespace RestoreClient.Tests
         {
             ClientSettings settings = server.LoadClientSettings();
             var treeView = new RadTreeView();
-            var dialogs = new Dialogs(null);
-            using (dialogs)
+            int shown = 0;
+            using (RestoreTests.AnswerDialogs(dialog => { shown++; return DialogResult.OK; }))
             {
                 ClientSettings.LoadClientSettings(settings.ClientName, "", "unknown", "", settings.EncriptionKey, settings.ServerAddress);
                 Assert.False(new TreeViewManager(ClientSettings.Settings, treeView).GetRootFolder());
@@ -129,13 +129,13 @@ namespace RestoreClient.Tests
                     GlobalCommands.RESTORE_ACTIVE_ADDRESS = string.Empty;
                 }
             }
-            Assert.Equal(3, dialogs.Shown);
+            Assert.Equal(3, shown);
 
             string config = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DKConfig.dat");
             server.WriteUnknownStationConfig(config);
             try
             {
-                using (new Dialogs(dialog => { if (dialog is FormOkCancelMsg) File.Copy(server.ConfigFile, config, true); }))
+                using (RestoreTests.AnswerDialogs(dialog => { if (dialog is FormOkCancelMsg) File.Copy(server.ConfigFile, config, true); return DialogResult.OK; }))
                 using (var form = new Form1())
                 {
                     form.Show();
@@ -154,39 +154,6 @@ namespace RestoreClient.Tests
             new BinaryFormatter().Serialize(stream, graph);
             stream.Position = 0;
             return new BinaryFormatter { Binder = new RepresentationBinder() }.Deserialize(stream);
-        }
-
-        private static bool WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 50 && !condition(); i++)
-                System.Threading.Thread.Sleep(100);
-            return condition();
-        }
-
-        /// <summary>Answers OK to each modal window the code shows meanwhile, after onShown.</summary>
-        private sealed class Dialogs : IDisposable
-        {
-            private readonly Timer timer = new Timer { Interval = 200 };
-            public int Shown;
-
-            public Dialogs(Action<Form> onShown)
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        Shown++;
-                        if (onShown != null) onShown(dialog);
-                        dialog.DialogResult = DialogResult.OK;
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose()
-            {
-                timer.Dispose();
-            }
         }
 
         private static void Check(RadTreeView treeView, RadTreeNode node, bool value)

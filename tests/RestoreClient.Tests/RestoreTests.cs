@@ -82,7 +82,7 @@ namespace RestoreClient.Tests
             return WaitPumpingMessages(() => done.IsSet, timeout);
         }
 
-        private static bool WaitPumpingMessages(Func<bool> done, TimeSpan timeout)
+        internal static bool WaitPumpingMessages(Func<bool> done, TimeSpan timeout)
         {
             DateTime end = DateTime.Now + timeout;
             while (!done() && DateTime.Now < end)
@@ -120,7 +120,7 @@ namespace RestoreClient.Tests
         /// Answers each modal dialog with answer's choice (a plain message box is just closed by
         /// it) while the test pumps messages.
         /// </summary>
-        private static System.Windows.Forms.Timer AnswerDialogs(Func<Form, DialogResult> answer)
+        internal static System.Windows.Forms.Timer AnswerDialogs(Func<Form, DialogResult> answer)
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>

@@ -454,7 +454,6 @@ namespace RestoreSystem.RestoreClient {
 
                     if (currentReconnectionRetries++ < 2) {
                         try {
-                            this.serverProxy.Abort();
                             SetServerProxy();
                             stream = null;
                             this.serverProxy.GetReadyFolderRepresentation(status, clientSettings.ClientName, bg_result.Seek(0, System.IO.SeekOrigin.End), clientSettings.ClientStationName, out status, out stream);
