@@ -6,7 +6,7 @@
 set -euo pipefail
 src=$(readlink -f "$1")
 root=$(cd "$(dirname "$0")" && pwd)
-bin="$root/005_RestoreSystem/bin/Debug/net48"
+bin="$root/RestoreClient/bin/Debug/net48"
 server="$root/stubs/RestoreServer/bin/Debug/net48/RestoreServer.exe"
 dotnet build "$root/RestoreClient.slnx" -p:UseSharedCompilation=false -v q -nologo
 store=${RESTORE_STORE:-$(mktemp -d)/store}

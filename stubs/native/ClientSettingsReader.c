@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native ClientSettingsReader.dll (the real library cannot be had), written
- * from the binding in 004_RestoreSystemInfra/src/ClientSettingsReader.cs and from
+ * from the binding in RestoreSystem.Infra/src/ClientSettingsReader.cs and from
  * ClientSettings.cs, which reads the old 163840-byte settings file through it.
  *
  * File format (the old settings file): text lines "Key=Value", padded with NUL bytes to

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native RestoreLib.dll (the real library cannot be had), written from the
- * binding in 004_RestoreSystemInfra/src/RestoreLib.cs and from how DownloadManagerPlus calls it.
+ * binding in RestoreSystem.Infra/src/RestoreLib.cs and from how DownloadManagerPlus calls it.
  *
  * void RestoreFile(sourceDir, fileName, encryptKey[32], destDir, msgBuff[1000], int* pResult)
  *   sourceDir holds the parts of one file, named fileName + Section + Version, e.g.

@@ -1,6 +1,6 @@
 /*
  * Stand-in for the native ServerSettingReader.dll (the real library cannot be had), written
- * from the bindings in 004_RestoreSystemInfra/src/ServerSettingReader.cs (every one of them,
+ * from the bindings in RestoreSystem.Infra/src/ServerSettingReader.cs (every one of them,
  * with the exported names exactly as bound, GetNumOfClints included).
  *
  * File format: a plain INI file. Lines "[Section]" or "Key=Value"; blank lines and lines
