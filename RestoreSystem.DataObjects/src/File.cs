@@ -427,7 +427,7 @@ namespace RestoreSystem.DataObjects
 			}
 		}
 
-		private class SectionVerions
+		private class SectionVersions
 		{
 			public string Section
 			{
@@ -440,7 +440,7 @@ namespace RestoreSystem.DataObjects
 			}
 
 			string _Section;
-			public System.Collections.Generic.Dictionary<string, SectionVerions> SectionsContained = new Dictionary<string, SectionVerions>();
+			public System.Collections.Generic.Dictionary<string, SectionVersions> SectionsContained = new Dictionary<string, SectionVersions>();
 			public FilePart NewestFilePart = null;
 		}
 
@@ -452,7 +452,7 @@ namespace RestoreSystem.DataObjects
 		public System.Collections.Generic.List<FilePart> GetAppropriateFileParts(string versionCode)
 		{
 			int vStringValue = System.Int32.Parse(versionCode.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier);
-			SectionVerions Root = new SectionVerions();
+			SectionVersions Root = new SectionVersions();
 			System.Collections.Generic.List<FilePart> rVal = new System.Collections.Generic.List<FilePart>();
 			for(int i=fileParts.Length-1;i>=0;i--)
 			{
@@ -467,7 +467,7 @@ namespace RestoreSystem.DataObjects
 					   }
 					   if(!Root.SectionsContained.ContainsKey(fileParts[i].Section))
 					   {
-						   SectionVerions New = new SectionVerions();
+						   SectionVersions New = new SectionVersions();
 						   New.Section = fileParts[i].Section;
 						   New.NewestFilePart = fileParts[i];
 						   Root.SectionsContained.Add(New.Section,New);
@@ -477,7 +477,7 @@ namespace RestoreSystem.DataObjects
 						   int oldVersion = System.Int32.Parse(Root.SectionsContained[fileParts[i].Section].NewestFilePart.Version.Substring(2), System.Globalization.NumberStyles.AllowHexSpecifier);
 						   if(currentVersion > oldVersion)
 						   {
-							   SectionVerions New = new SectionVerions();
+							   SectionVersions New = new SectionVersions();
 							   New.Section = fileParts[i].Section;
 							   New.NewestFilePart = fileParts[i];
 							   Root.SectionsContained[New.Section] = New;
@@ -489,7 +489,7 @@ namespace RestoreSystem.DataObjects
 
 			}
 			rVal.Clear();
-			foreach(SectionVerions SV in Root.SectionsContained.Values)
+			foreach(SectionVersions SV in Root.SectionsContained.Values)
 			{
 				rVal.Add(SV.NewestFilePart);
 			}
