@@ -198,7 +198,7 @@ namespace RestoreSystem.RestoreClient
             {
                 try
                 {
-                    if (plus != null) ((DownloadManagerPlus)plus).Abort();
+                    if (plus != null) plus.Abort();
                 }
                 catch
                 {
