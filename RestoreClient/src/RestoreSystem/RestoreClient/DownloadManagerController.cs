@@ -256,11 +256,11 @@ namespace RestoreSystem.RestoreClient
         /// </summary>
         static void DownloadManagerController_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            FilePartProcessFinishedEventArgs partProcessFinishedEventArgsArgs;
+            FilePartProcessFinishedEventArgs partProcessFinishedEventArgs;
             if (e.UserState is FilePartProcessFinishedEventArgs)
             {
-                partProcessFinishedEventArgsArgs = (FilePartProcessFinishedEventArgs)e.UserState;
-                PlanItem item = partProcessFinishedEventArgsArgs.PlanItem;
+                partProcessFinishedEventArgs = (FilePartProcessFinishedEventArgs)e.UserState;
+                PlanItem item = partProcessFinishedEventArgs.PlanItem;
                 // Every finished file part counts toward the downloaded total. Skipped parts are
                 // also added to the skipped total, so skipped bytes are a subset of the downloaded
                 // bytes.
