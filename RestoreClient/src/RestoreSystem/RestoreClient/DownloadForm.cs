@@ -1798,7 +1798,7 @@ namespace RestoreSystem.RestoreClient
             DownloadManagerController.DisplayProp_FilesRestoredUpdated += new DownloadManagerController.DisplayProp_FilesRestoredHandler(DownloadManagerController_DisplayProp_FilesRestoredUpdated);
             DownloadManagerController.DisplayProp_TotalDownloadedUpdated += new DownloadManagerController.DisplayProp_TotalDownloadedHandler(DownloadManagerController_DisplayProp_TotalDownloadedUpdated);
             DownloadManagerController.DisplayProp_TotalRestoredUpdated += new DownloadManagerController.DisplayProp_TotalRestoredHandler(DownloadManagerController_DisplayProp_TotalRestoredUpdated);
-            DownloadManagerController.DisplayProp_TotalSkippedUpdated += new DownloadManagerController.DisplayProp_TotalSkippedandler(DownloadManagerController_DisplayProp_TotalSkippedUpdated);
+            DownloadManagerController.DisplayProp_TotalSkippedUpdated += new DownloadManagerController.DisplayProp_TotalSkippedHandler(DownloadManagerController_DisplayProp_TotalSkippedUpdated);
 
             DownloadManagerController.RestoreCompletedEvent += new DownloadManagerController.RestoreCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
         }

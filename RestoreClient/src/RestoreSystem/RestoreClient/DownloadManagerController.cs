@@ -19,7 +19,7 @@ namespace RestoreSystem.RestoreClient
         public delegate void DisplayProp_FilesToRestoreHandler(int FilesToRestore);
         public delegate void DisplayProp_TotalDownloadedHandler(Int64 TotalDownloaded);
         public delegate void DisplayProp_TotalRestoredHandler(Int64 TotalRestored);
-        public delegate void DisplayProp_TotalSkippedandler(Int64 TotalSkipped);
+        public delegate void DisplayProp_TotalSkippedHandler(Int64 TotalSkipped);
         public delegate void RestoreCompletedEventHandler();
 
         public static event DisplayProp_FilesRestoredHandler DisplayProp_FilesRestoredUpdated;
@@ -111,7 +111,7 @@ namespace RestoreSystem.RestoreClient
 
 
 
-        public static event DisplayProp_TotalSkippedandler DisplayProp_TotalSkippedUpdated;
+        public static event DisplayProp_TotalSkippedHandler DisplayProp_TotalSkippedUpdated;
         private static Int64 _DisplayProp_TotalSkipped = 0;
         public static object lockObject_DisplayProp_Skipped = new object();
         
