@@ -47,11 +47,8 @@ namespace RestoreClient
             this.SetDesktopLocation(0, 0);
             
             downloadForms = new List<RestoreSystem.RestoreClient.DownloadForm>();
-            downloadsLimit = -1;
             downloadsLimit = 1;
-            retryAttemptsLimit = -1;
             retryAttemptsLimit = 10;
-            retryAttemptsTimeout = -1;
             retryAttemptsTimeout = 5;
         }
 
