@@ -163,14 +163,14 @@ namespace RestoreClient
             bool foundFakeNode = (node.FirstNode.Name == "[...]");
             if (foundFakeNode)
             {
-                bool succsess = false;
+                bool success = false;
                 bool keepTrying = true;
                 while (keepTrying)
                 {
                     this.treeView1.Enabled = false;
                     this.labelStatusContent.Text = "Expanding tree view... (this may take some time)";
-                    succsess = treeViewManager.ExapndTreeViewNodeSingleLevel(node, false);
-                    if (!succsess)
+                    success = treeViewManager.ExapndTreeViewNodeSingleLevel(node, false);
+                    if (!success)
                     {
                         this.labelStatusContent.Text = "Error: tree view problem!";
 
@@ -178,12 +178,12 @@ namespace RestoreClient
                         if (result == DialogResult.OK)
                         {                        
                             keepTrying = true;
-                            succsess = false;
+                            success = false;
                         }
                         else if (result == DialogResult.Cancel)
                         {
                             keepTrying = false;
-                            succsess = false;
+                            success = false;
                             this.Close();
                         }
                     }
