@@ -111,7 +111,7 @@ namespace RestoreSystem.RestoreClient {
                 if (!((FolderRepresentation)treeNode.Tag).IsExpanded || ((FolderRepresentation)treeNode.Tag).Files.Length == 0 || treeNode.FirstNode.Name.Contains("...")) {
                     FolderRepresentation folderRepresentation = null;
                     try {
-                        string pathOnSearver = ((FolderRepresentation)treeNode.Tag).PathOnServer;
+                        string pathOnServer = ((FolderRepresentation)treeNode.Tag).PathOnServer;
 
                         // setting the data buffer size
                         foreach (OperationDescription op in serverProxy.Endpoint.Contract.Operations) {
@@ -128,7 +128,7 @@ namespace RestoreSystem.RestoreClient {
 
                         // try to refresh folder structure just in case the simple async call doesn't work
                         try {
-                            folderRepresentation = serverProxy.GetFolderRepresentation2(clientSettings.ClientName, clientSettings.ClientStationName, clientSettings.EncriptionPassword, pathOnSearver, true);
+                            folderRepresentation = serverProxy.GetFolderRepresentation2(clientSettings.ClientName, clientSettings.ClientStationName, clientSettings.EncriptionPassword, pathOnServer, true);
                         } catch {  
                         
                         
@@ -148,7 +148,7 @@ namespace RestoreSystem.RestoreClient {
                                     string status = string.Empty;
                                     while (status != "READY") {
 
-                                        status = serverProxy.CreateFolderRepresentation(clientSettings.ClientName, clientSettings.ClientStationName, clientSettings.EncriptionPassword, pathOnSearver);
+                                        status = serverProxy.CreateFolderRepresentation(clientSettings.ClientName, clientSettings.ClientStationName, clientSettings.EncriptionPassword, pathOnServer);
                                         System.Threading.Thread.Sleep(500);
                                         Application.DoEvents();
                                     }
@@ -279,7 +279,7 @@ namespace RestoreSystem.RestoreClient {
                 
                 FolderRepresentation folderRepresentation = null;
                 try {
-                    string pathOnSearver = ((FolderRepresentation)treeNode.Tag).PathOnServer;
+                    string pathOnServer = ((FolderRepresentation)treeNode.Tag).PathOnServer;
                     DateTime timeDownloadingFolder_Start = DateTime.Now;
 
                     bool Success = false;
@@ -295,7 +295,7 @@ namespace RestoreSystem.RestoreClient {
                             string status = string.Empty;
                             while (status != "READY") {
 
-                                status = serverProxy.CreateFolderRepresentation(clientSettings.ClientName, clientSettings.ClientStationName, clientSettings.EncriptionPassword, pathOnSearver);
+                                status = serverProxy.CreateFolderRepresentation(clientSettings.ClientName, clientSettings.ClientStationName, clientSettings.EncriptionPassword, pathOnServer);
                                 if (status != "READY") Raise_ProgressTextChanged(status);
                                 Application.DoEvents();
                                 System.Threading.Thread.Sleep(150);
