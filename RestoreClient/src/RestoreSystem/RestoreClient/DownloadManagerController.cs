@@ -19,7 +19,7 @@ namespace RestoreSystem.RestoreClient
         public delegate void DisplayProp_FilesToRestoreHandler(int FilesToRestore);
         public delegate void DisplayProp_TotalDownloadedHandler(Int64 TotalDownloaded);
         public delegate void DisplayProp_TotalRestoredHandler(Int64 TotalRestored);
-        public delegate void DisplayProp_TotalSkippedandler(Int64 TotalSkipped);
+        public delegate void DisplayProp_TotalSkippedHandler(Int64 TotalSkipped);
         public delegate void RestoreCompletedEventHandler();
 
         public static event DisplayProp_FilesRestoredHandler DisplayProp_FilesRestoredUpdated;
@@ -111,7 +111,7 @@ namespace RestoreSystem.RestoreClient
 
 
 
-        public static event DisplayProp_TotalSkippedandler DisplayProp_TotalSkippedUpdated;
+        public static event DisplayProp_TotalSkippedHandler DisplayProp_TotalSkippedUpdated;
         private static Int64 _DisplayProp_TotalSkipped = 0;
         public static object lockObject_DisplayProp_Skipped = new object();
         
@@ -198,7 +198,7 @@ namespace RestoreSystem.RestoreClient
             {
                 try
                 {
-                    if (plus != null) ((DownloadManagerPlus)plus).Abort();
+                    if (plus != null) plus.Abort();
                 }
                 catch
                 {
@@ -256,11 +256,11 @@ namespace RestoreSystem.RestoreClient
         /// </summary>
         static void DownloadManagerController_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
-            FilePartProcessFinishedEventArgs partProcessFinishedEventArgsArgs;
+            FilePartProcessFinishedEventArgs partProcessFinishedEventArgs;
             if (e.UserState is FilePartProcessFinishedEventArgs)
             {
-                partProcessFinishedEventArgsArgs = (FilePartProcessFinishedEventArgs)e.UserState;
-                PlanItem item = partProcessFinishedEventArgsArgs.PlanItem;
+                partProcessFinishedEventArgs = (FilePartProcessFinishedEventArgs)e.UserState;
+                PlanItem item = partProcessFinishedEventArgs.PlanItem;
                 // Every finished file part counts toward the downloaded total. Skipped parts are
                 // also added to the skipped total, so skipped bytes are a subset of the downloaded
                 // bytes.
