@@ -13,20 +13,20 @@ class MiniLongPathHandler
   {
     try
     {
-      String formderName = GetLongPathFormatterName(FilePath);
+      String formattedName = GetLongPathFormatterName(FilePath);
 
-      String dirName = GetDirName(formderName);
+      String dirName = GetDirName(formattedName);
       CreateNewDir(dirName);
 
       WinApiFile file = null;
 
       try
       {
-        file = new WinApiFile(formderName, WinApiFile.DesiredAccess.GENERIC_WRITE, WinApiFile.CreationDisposition.CREATE_ALWAYS);
+        file = new WinApiFile(formattedName, WinApiFile.DesiredAccess.GENERIC_WRITE, WinApiFile.CreationDisposition.CREATE_ALWAYS);
       }
       catch
       {
-        file = new WinApiFile(formderName, WinApiFile.DesiredAccess.GENERIC_WRITE, WinApiFile.CreationDisposition.CREATE_NEW);
+        file = new WinApiFile(formattedName, WinApiFile.DesiredAccess.GENERIC_WRITE, WinApiFile.CreationDisposition.CREATE_NEW);
       }
 
       try
@@ -60,7 +60,7 @@ class MiniLongPathHandler
 
     for (int i = 1; i < dirNames.Length; ++i)
     {
-      tempDir = (((((tempDir + "\\") + dirNames[i])))); 
+      tempDir = tempDir + "\\" + dirNames[i];
 
       res = CreateDirectoryW(tempDir.TrimEnd('\\'), 0);
     }
@@ -96,7 +96,7 @@ class MiniLongPathHandler
       longPathFormatedFile = fileName;
     }
 
-    return (longPathFormatedFile);
+    return longPathFormatedFile;
   }
 
   public String GetDirName(String formattedName)
@@ -113,7 +113,7 @@ class MiniLongPathHandler
         break;
       }
     }
-    return (formattedName.Substring(0, beginIndex));
+    return formattedName.Substring(0, beginIndex);
   }
   #endregion
 }
