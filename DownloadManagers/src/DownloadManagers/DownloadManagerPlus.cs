@@ -908,14 +908,11 @@ namespace DownloadManagers
         private void RestoreFile(PlanItem planItem)
         {
             if (tempDirRaw == null) return;
-            string path = null;
-            path = string.Concat(SaveLocation, planItem.FullPathOnServer).Replace("#-#", "").Replace("#~#", "");
+            string path = string.Concat(SaveLocation, planItem.FullPathOnServer).Replace("#-#", "").Replace("#~#", "");
             string tempDirRawStr = tempDirRaw.FullName;
             string rawFile = tempDirRawStr.TrimEnd(' ') + planItem.ID + planItem.Name + @"\";
             string rawFileOrig = planItem.Name.TrimEnd(' ');
-            string tempFile = path;
-
-            string destFile = tempFile + rawFileOrig;
+            string destFile = path + rawFileOrig;
 
             if (HasParentSegment(string.Concat(planItem.FullPathOnServer, planItem.Name).Replace("#-#", "").Replace("#~#", "")))
             {
@@ -927,21 +924,20 @@ namespace DownloadManagers
 
             try
             {
-                var lonpath = new byte[1000];
-                var lonpath_Qout = -1;
-                var fileExits = globalCommands.CheckFileOrDirExists(destFile);
-                if (lonpath_Qout == -1)
+                var msgBuff = new byte[1000];
+                var result = -1;
+                var fileExisted = globalCommands.CheckFileOrDirExists(destFile);
+                if (result == -1)
                 {
                     lock (RestoreLock)
                     {
-                        RestoreSystem.Infra.RestoreLib.RestoreFile(rawFile, planItem.Name, Settings.Instance.EncKey, path, lonpath, ref lonpath_Qout);
+                        RestoreSystem.Infra.RestoreLib.RestoreFile(rawFile, planItem.Name, Settings.Instance.EncKey, path, msgBuff, ref result);
                     }
-                    if (lonpath_Qout != 0)
+                    if (result != 0)
                     {
-                        var ww = System.Text.Encoding.Default.GetString(lonpath);
-                        var bb = ww.TrimEnd('\0');
+                        var message = System.Text.Encoding.Default.GetString(msgBuff).TrimEnd('\0');
                     
-                        GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, bb));
+                        GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, message));
                         #region long name fix
                         var tDir = tempDirBase.FullName + Guid.NewGuid().ToString();
                         var fName = "TempFileName.tmp";
@@ -950,27 +946,25 @@ namespace DownloadManagers
                         globalCommands.GetFilesAndDirs(rawFile.TrimEnd('\\'), out filesInDirs, out dirsFromDirs, true);
                         foreach (var f in filesInDirs)
                         {
-                            var d = f;
-                            var nm = d.Substring(d.Length - 13);
-                            if (d.Contains(@"\" + rawFileOrig + nm))
-                            globalCommands.MoveWithCreateDir(d, tDir + @"\" + fName + nm, false);
+                            var nm = f.Substring(f.Length - 13);
+                            if (f.Contains(@"\" + rawFileOrig + nm))
+                            globalCommands.MoveWithCreateDir(f, tDir + @"\" + fName + nm, false);
                         }
 
-                        var li = 0;
+                        var retryResult = 0;
                         lock (RestoreLock)
                         {
-                            RestoreSystem.Infra.RestoreLib.RestoreFile(tDir, fName, Settings.Instance.EncKey, tDir, lonpath, ref li);
+                            RestoreSystem.Infra.RestoreLib.RestoreFile(tDir, fName, Settings.Instance.EncKey, tDir, msgBuff, ref retryResult);
                         }
-                        var file = tempFile + rawFileOrig;
+                        var file = path + rawFileOrig;
                         var file2 = tDir + @"\" + fName;
-                        if (!globalCommands.CheckFileOrDirExists(file2) || li != 0)
+                        if (!globalCommands.CheckFileOrDirExists(file2) || retryResult != 0)
                         {
-                            var w = System.Text.Encoding.Default.GetString(lonpath);
-                            bb = w.TrimEnd('\0');
-                            GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, bb));
+                            message = System.Text.Encoding.Default.GetString(msgBuff).TrimEnd('\0');
+                            GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, message));
                         }
                         else {
-                            globalCommands.MoveWithCreateDir(file2, file, allowOverwrite: overwriteExistingFiles || AllowOverWrite(fileExits));
+                            globalCommands.MoveWithCreateDir(file2, file, allowOverwrite: overwriteExistingFiles || AllowOverWrite(fileExisted));
 
                             SetFileDates(file, planItem.CreateDated, planItem.ModifiedDate);
                         }
@@ -983,10 +977,9 @@ namespace DownloadManagers
                     globalCommands.GetFilesAndDirs(rawFile.TrimEnd('\\'), out leftFiles, out leftDirs, true);
                     foreach (var f in leftFiles)
                     {
-                        var d = f;
-                        if (d.Contains(@"\" + rawFileOrig + ".S"))
+                        if (f.Contains(@"\" + rawFileOrig + ".S"))
                         {
-                            globalCommands.DeleteLongFile(d);
+                            globalCommands.DeleteLongFile(f);
                         }
                     }
                 }
