@@ -612,13 +612,13 @@ namespace DownloadManagers
 
             GlobalParameters.GlobalCommands globalCommands = new GlobalParameters.GlobalCommands();
 
-            var b = false;
+            var done = false;
 
             // ReportProgress tells the main thread you are starting
             var processStartedEventArgs = new RestoreProcessStartedEventArgs(0, null);
             backgroundWorker.ReportProgress(0, processStartedEventArgs);
 
-            while (!b)
+            while (!done)
             {
                 if (AbortRestore) return;
                 try
@@ -654,12 +654,12 @@ namespace DownloadManagers
 
                             try
                             {
-                                string Temp = (SaveLocation + plan[doneFileIndex].FullPathOnServer).Replace("#-#", "").Replace("#~#", "") + plan[doneFileIndex].Name;
+                                string destFile = (SaveLocation + plan[doneFileIndex].FullPathOnServer).Replace("#-#", "").Replace("#~#", "") + plan[doneFileIndex].Name;
 
-                                var fileExists = globalCommands.CheckFileOrDirExists(Temp); // Check if File or dir already exists
-                                var allowOverwrite = overwriteExistingFiles ? false : fileExists;
+                                var fileExists = globalCommands.CheckFileOrDirExists(destFile); // Check if File or dir already exists
+                                var keepExisting = overwriteExistingFiles ? false : fileExists;
                                 var shouldntRestore = false;
-                                if (allowOverwrite || !ShouldRestore(plan[doneFileIndex]))
+                                if (keepExisting || !ShouldRestore(plan[doneFileIndex]))
                                 {
                                     shouldntRestore = true; 
                                 }
@@ -676,7 +676,7 @@ namespace DownloadManagers
                                     backgroundWorker.ReportProgress(0, eventArgs3);
                                     try
                                     {
-                                        long fileSize = new FileInfo(Temp).Length;
+                                        long fileSize = new FileInfo(destFile).Length;
 
                                         plan[doneFileIndex].Status = PlanItemStatus.Finished;
                                         var eventArgs4 = new FileRestoreFinishedEventArgs(fileSize, plan[doneFileIndex]);
@@ -760,7 +760,7 @@ namespace DownloadManagers
                         DeleteTempDirectory();
                     }
 
-                    b = true;
+                    done = true;
                 }
                 catch (Exception ex)
                 {
@@ -768,12 +768,12 @@ namespace DownloadManagers
                     {
                         var eFileNotFound = (RestoreClient.FileNotFoundOnServerException)ex;
                         GlobalParameters.GlobalCommands.WriteToLog("File Not Found On Server : " + eFileNotFound.FilePath);
-                        b = false;
+                        done = false;
                         return;
                     }
 
                     SetServerProxy();
-                    b = false;
+                    done = false;
                     try
                     {
                         String log = "Error: could not complete restore process." + Environment.NewLine + "Exception: " + ex;
