@@ -726,7 +726,7 @@ namespace DownloadManagers
                             else if (item.Type == PlanItemType.File)
                             {
                                 int y;
-                                List<PlanItem> MultypleDownloadsPlans = new List<PlanItem>();
+                                List<PlanItem> MultipleDownloadsPlans = new List<PlanItem>();
                                 for (y = index; ; y++)
                                 {
                                     if (plan[y].Type != PlanItemType.File)
@@ -736,14 +736,14 @@ namespace DownloadManagers
                                     }
                                     else
                                     {
-                                        MultypleDownloadsPlans.Add(plan[y]);
+                                        MultipleDownloadsPlans.Add(plan[y]);
                                     }
                                 }
                                     
-                                for (int i = 0; i < MultypleDownloadsPlans.Count; i++)
+                                for (int i = 0; i < MultipleDownloadsPlans.Count; i++)
                                 {
-                                    MultypleDownloadsPlans[i].ID = time;
-                                    DownloadFilePart(MultypleDownloadsPlans[i], (int)(((double)(i) / (double)MultypleDownloadsPlans.Count) * (double)100));
+                                    MultipleDownloadsPlans[i].ID = time;
+                                    DownloadFilePart(MultipleDownloadsPlans[i], (int)((double)i / MultipleDownloadsPlans.Count * 100));
 
                                     if (AbortRestore) return;
                                 }
