@@ -521,8 +521,8 @@ namespace DownloadManagers
 
 			var fileVersion = version.ToLower().Contains("latest") ? fileRepresentation.GetVersions().ToList().OrderBy(o => o.Key).Last().Value : version;
 			
-            var retry = false;
-            while (!retry)
+            var done = false;
+            while (!done)
             {
                 if (AbortRestore) return;
                 try
@@ -575,11 +575,11 @@ namespace DownloadManagers
                     var eventArgs2 = new PreparePlanFinishedEventArgs(0, null);
                     backgroundWorker.ReportProgress(0, eventArgs2);
 
-                    retry = true;
+                    done = true;
                 }
                 catch (Exception ex)
                 {
-                    retry = false;
+                    done = false;
                     SuspendFail();
                     try
                     {
