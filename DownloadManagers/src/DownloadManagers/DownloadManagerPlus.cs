@@ -800,14 +800,14 @@ namespace DownloadManagers
         /// Downloads a single file part, puts it into the buffer
         /// </summary>
         /// <param name="planItem"></param>
-        /// <param name="currentPrecent"></param>
-        private void DownloadFilePart(PlanItem planItem, int currentPrecent)
+        /// <param name="currentPercent"></param>
+        private void DownloadFilePart(PlanItem planItem, int currentPercent)
         {
               GlobalParameters.GlobalCommands globalCommands = new GlobalParameters.GlobalCommands();
 
             // ReportProgress tells the main thread you are starting
             var eventArgs = new FilePartProcessStartedEventArgs(0, planItem);
-            backgroundWorker.ReportProgress(currentPrecent, eventArgs);
+            backgroundWorker.ReportProgress(currentPercent, eventArgs);
 
             if (HasParentSegment(planItem.Name))
             {
@@ -822,11 +822,11 @@ namespace DownloadManagers
             byte[] resultPart = null;
 
             string filePathNoExt = tempDirRaw.FullName + planItem.ID + planItem.Name.Substring(0, planItem.Name.Length - 13);
-            var cc = 0;
+            var attempts = 0;
             var nullErrors = 0;
             while (!AbortRestore)
             {
-                if (cc > 3000) return;
+                if (attempts > 3000) return;
                 try
                 {
                     resultPart = serverProxy.GetSpecificFilePart(Settings.Instance.ClientName,
@@ -843,10 +843,10 @@ namespace DownloadManagers
                 }   
                 catch
                 {
-                    Thread.Sleep(100 * cc);
+                    Thread.Sleep(100 * attempts);
                     this.SetServerProxy();
                 }
-                cc++;
+                attempts++;
 
                 if (nullErrors > 10)
                 {
