@@ -598,9 +598,7 @@ namespace DownloadManagers
         {
             if (toFind == "[root]") return true;
 
-            bool a = false;
-
-            return a;
+            return false;
         }
 
         /// <summary>
@@ -1040,7 +1038,7 @@ namespace DownloadManagers
 
         private bool AllowOverWrite(bool didFileExistBeforeRestore)
         {
-            return (didFileExistBeforeRestore == false) ? true : false;
+            return !didFileExistBeforeRestore;
         }
 
         /// <summary>
