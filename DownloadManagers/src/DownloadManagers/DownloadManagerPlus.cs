@@ -521,8 +521,8 @@ namespace DownloadManagers
 
 			var fileVersion = version.ToLower().Contains("latest") ? fileRepresentation.GetVersions().ToList().OrderBy(o => o.Key).Last().Value : version;
 			
-            var retry = false;
-            while (!retry)
+            var done = false;
+            while (!done)
             {
                 if (AbortRestore) return;
                 try
@@ -575,11 +575,11 @@ namespace DownloadManagers
                     var eventArgs2 = new PreparePlanFinishedEventArgs(0, null);
                     backgroundWorker.ReportProgress(0, eventArgs2);
 
-                    retry = true;
+                    done = true;
                 }
                 catch (Exception ex)
                 {
-                    retry = false;
+                    done = false;
                     SuspendFail();
                     try
                     {
@@ -598,9 +598,7 @@ namespace DownloadManagers
         {
             if (toFind == "[root]") return true;
 
-            bool a = false;
-
-            return a;
+            return false;
         }
 
         /// <summary>
@@ -612,13 +610,13 @@ namespace DownloadManagers
 
             GlobalParameters.GlobalCommands globalCommands = new GlobalParameters.GlobalCommands();
 
-            var b = false;
+            var done = false;
 
             // ReportProgress tells the main thread you are starting
             var processStartedEventArgs = new RestoreProcessStartedEventArgs(0, null);
             backgroundWorker.ReportProgress(0, processStartedEventArgs);
 
-            while (!b)
+            while (!done)
             {
                 if (AbortRestore) return;
                 try
@@ -654,12 +652,12 @@ namespace DownloadManagers
 
                             try
                             {
-                                string Temp = (SaveLocation + plan[doneFileIndex].FullPathOnServer).Replace("#-#", "").Replace("#~#", "") + plan[doneFileIndex].Name;
+                                string destFile = (SaveLocation + plan[doneFileIndex].FullPathOnServer).Replace("#-#", "").Replace("#~#", "") + plan[doneFileIndex].Name;
 
-                                var fileExists = globalCommands.CheckFileOrDirExists(Temp); // Check if File or dir already exists
-                                var allowOverwrite = overwriteExistingFiles ? false : fileExists;
+                                var fileExists = globalCommands.CheckFileOrDirExists(destFile); // Check if File or dir already exists
+                                var keepExisting = overwriteExistingFiles ? false : fileExists;
                                 var shouldntRestore = false;
-                                if (allowOverwrite || !ShouldRestore(plan[doneFileIndex]))
+                                if (keepExisting || !ShouldRestore(plan[doneFileIndex]))
                                 {
                                     shouldntRestore = true; 
                                 }
@@ -676,7 +674,7 @@ namespace DownloadManagers
                                     backgroundWorker.ReportProgress(0, eventArgs3);
                                     try
                                     {
-                                        long fileSize = new FileInfo(Temp).Length;
+                                        long fileSize = new FileInfo(destFile).Length;
 
                                         plan[doneFileIndex].Status = PlanItemStatus.Finished;
                                         var eventArgs4 = new FileRestoreFinishedEventArgs(fileSize, plan[doneFileIndex]);
@@ -726,7 +724,7 @@ namespace DownloadManagers
                             else if (item.Type == PlanItemType.File)
                             {
                                 int y;
-                                List<PlanItem> MultypleDownloadsPlans = new List<PlanItem>();
+                                List<PlanItem> MultipleDownloadsPlans = new List<PlanItem>();
                                 for (y = index; ; y++)
                                 {
                                     if (plan[y].Type != PlanItemType.File)
@@ -736,14 +734,14 @@ namespace DownloadManagers
                                     }
                                     else
                                     {
-                                        MultypleDownloadsPlans.Add(plan[y]);
+                                        MultipleDownloadsPlans.Add(plan[y]);
                                     }
                                 }
                                     
-                                for (int i = 0; i < MultypleDownloadsPlans.Count; i++)
+                                for (int i = 0; i < MultipleDownloadsPlans.Count; i++)
                                 {
-                                    MultypleDownloadsPlans[i].ID = time;
-                                    DownloadFilePart(MultypleDownloadsPlans[i], (int)(((double)(i) / (double)MultypleDownloadsPlans.Count) * (double)100));
+                                    MultipleDownloadsPlans[i].ID = time;
+                                    DownloadFilePart(MultipleDownloadsPlans[i], (int)((double)i / MultipleDownloadsPlans.Count * 100));
 
                                     if (AbortRestore) return;
                                 }
@@ -760,7 +758,7 @@ namespace DownloadManagers
                         DeleteTempDirectory();
                     }
 
-                    b = true;
+                    done = true;
                 }
                 catch (Exception ex)
                 {
@@ -768,12 +766,12 @@ namespace DownloadManagers
                     {
                         var eFileNotFound = (RestoreClient.FileNotFoundOnServerException)ex;
                         GlobalParameters.GlobalCommands.WriteToLog("File Not Found On Server : " + eFileNotFound.FilePath);
-                        b = false;
+                        done = false;
                         return;
                     }
 
                     SetServerProxy();
-                    b = false;
+                    done = false;
                     try
                     {
                         String log = "Error: could not complete restore process." + Environment.NewLine + "Exception: " + ex;
@@ -800,14 +798,14 @@ namespace DownloadManagers
         /// Downloads a single file part, puts it into the buffer
         /// </summary>
         /// <param name="planItem"></param>
-        /// <param name="currentPrecent"></param>
-        private void DownloadFilePart(PlanItem planItem, int currentPrecent)
+        /// <param name="currentPercent"></param>
+        private void DownloadFilePart(PlanItem planItem, int currentPercent)
         {
               GlobalParameters.GlobalCommands globalCommands = new GlobalParameters.GlobalCommands();
 
             // ReportProgress tells the main thread you are starting
             var eventArgs = new FilePartProcessStartedEventArgs(0, planItem);
-            backgroundWorker.ReportProgress(currentPrecent, eventArgs);
+            backgroundWorker.ReportProgress(currentPercent, eventArgs);
 
             if (HasParentSegment(planItem.Name))
             {
@@ -822,11 +820,11 @@ namespace DownloadManagers
             byte[] resultPart = null;
 
             string filePathNoExt = tempDirRaw.FullName + planItem.ID + planItem.Name.Substring(0, planItem.Name.Length - 13);
-            var cc = 0;
+            var attempts = 0;
             var nullErrors = 0;
             while (!AbortRestore)
             {
-                if (cc > 3000) return;
+                if (attempts > 3000) return;
                 try
                 {
                     resultPart = serverProxy.GetSpecificFilePart(Settings.Instance.ClientName,
@@ -843,10 +841,10 @@ namespace DownloadManagers
                 }   
                 catch
                 {
-                    Thread.Sleep(100 * cc);
+                    Thread.Sleep(100 * attempts);
                     this.SetServerProxy();
                 }
-                cc++;
+                attempts++;
 
                 if (nullErrors > 10)
                 {
@@ -908,14 +906,11 @@ namespace DownloadManagers
         private void RestoreFile(PlanItem planItem)
         {
             if (tempDirRaw == null) return;
-            string path = null;
-            path = string.Concat(SaveLocation, planItem.FullPathOnServer).Replace("#-#", "").Replace("#~#", "");
+            string path = string.Concat(SaveLocation, planItem.FullPathOnServer).Replace("#-#", "").Replace("#~#", "");
             string tempDirRawStr = tempDirRaw.FullName;
             string rawFile = tempDirRawStr.TrimEnd(' ') + planItem.ID + planItem.Name + @"\";
             string rawFileOrig = planItem.Name.TrimEnd(' ');
-            string tempFile = path;
-
-            string destFile = tempFile + rawFileOrig;
+            string destFile = path + rawFileOrig;
 
             if (HasParentSegment(string.Concat(planItem.FullPathOnServer, planItem.Name).Replace("#-#", "").Replace("#~#", "")))
             {
@@ -927,21 +922,20 @@ namespace DownloadManagers
 
             try
             {
-                var lonpath = new byte[1000];
-                var lonpath_Qout = -1;
-                var fileExits = globalCommands.CheckFileOrDirExists(destFile);
-                if (lonpath_Qout == -1)
+                var msgBuff = new byte[1000];
+                var result = -1;
+                var fileExisted = globalCommands.CheckFileOrDirExists(destFile);
+                if (result == -1)
                 {
                     lock (RestoreLock)
                     {
-                        RestoreSystem.Infra.RestoreLib.RestoreFile(rawFile, planItem.Name, Settings.Instance.EncKey, path, lonpath, ref lonpath_Qout);
+                        RestoreSystem.Infra.RestoreLib.RestoreFile(rawFile, planItem.Name, Settings.Instance.EncKey, path, msgBuff, ref result);
                     }
-                    if (lonpath_Qout != 0)
+                    if (result != 0)
                     {
-                        var ww = System.Text.Encoding.Default.GetString(lonpath);
-                        var bb = ww.TrimEnd('\0');
+                        var message = System.Text.Encoding.Default.GetString(msgBuff).TrimEnd('\0');
                     
-                        GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, bb));
+                        GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, message));
                         #region long name fix
                         var tDir = tempDirBase.FullName + Guid.NewGuid().ToString();
                         var fName = "TempFileName.tmp";
@@ -950,27 +944,25 @@ namespace DownloadManagers
                         globalCommands.GetFilesAndDirs(rawFile.TrimEnd('\\'), out filesInDirs, out dirsFromDirs, true);
                         foreach (var f in filesInDirs)
                         {
-                            var d = f;
-                            var nm = d.Substring(d.Length - 13);
-                            if (d.Contains(@"\" + rawFileOrig + nm))
-                            globalCommands.MoveWithCreateDir(d, tDir + @"\" + fName + nm, false);
+                            var nm = f.Substring(f.Length - 13);
+                            if (f.Contains(@"\" + rawFileOrig + nm))
+                            globalCommands.MoveWithCreateDir(f, tDir + @"\" + fName + nm, false);
                         }
 
-                        var li = 0;
+                        var retryResult = 0;
                         lock (RestoreLock)
                         {
-                            RestoreSystem.Infra.RestoreLib.RestoreFile(tDir, fName, Settings.Instance.EncKey, tDir, lonpath, ref li);
+                            RestoreSystem.Infra.RestoreLib.RestoreFile(tDir, fName, Settings.Instance.EncKey, tDir, msgBuff, ref retryResult);
                         }
-                        var file = tempFile + rawFileOrig;
+                        var file = path + rawFileOrig;
                         var file2 = tDir + @"\" + fName;
-                        if (!globalCommands.CheckFileOrDirExists(file2) || li != 0)
+                        if (!globalCommands.CheckFileOrDirExists(file2) || retryResult != 0)
                         {
-                            var w = System.Text.Encoding.Default.GetString(lonpath);
-                            bb = w.TrimEnd('\0');
-                            GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, bb));
+                            message = System.Text.Encoding.Default.GetString(msgBuff).TrimEnd('\0');
+                            GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, message));
                         }
                         else {
-                            globalCommands.MoveWithCreateDir(file2, file, allowOverwrite: overwriteExistingFiles || AllowOverWrite(fileExits));
+                            globalCommands.MoveWithCreateDir(file2, file, allowOverwrite: overwriteExistingFiles || AllowOverWrite(fileExisted));
 
                             SetFileDates(file, planItem.CreateDated, planItem.ModifiedDate);
                         }
@@ -983,10 +975,9 @@ namespace DownloadManagers
                     globalCommands.GetFilesAndDirs(rawFile.TrimEnd('\\'), out leftFiles, out leftDirs, true);
                     foreach (var f in leftFiles)
                     {
-                        var d = f;
-                        if (d.Contains(@"\" + rawFileOrig + ".S"))
+                        if (f.Contains(@"\" + rawFileOrig + ".S"))
                         {
-                            globalCommands.DeleteLongFile(d);
+                            globalCommands.DeleteLongFile(f);
                         }
                     }
                 }
@@ -1047,7 +1038,7 @@ namespace DownloadManagers
 
         private bool AllowOverWrite(bool didFileExistBeforeRestore)
         {
-            return (didFileExistBeforeRestore == false) ? true : false;
+            return !didFileExistBeforeRestore;
         }
 
         /// <summary>
