@@ -441,7 +441,7 @@ namespace RestoreSystem.RestoreClient
                         }
                         catch
                         {
-                            Thread.Sleep(0x7d0);
+                            Thread.Sleep(2000);
                         }
                     }
                     else
