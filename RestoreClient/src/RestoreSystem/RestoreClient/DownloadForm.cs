@@ -418,7 +418,7 @@ namespace RestoreSystem.RestoreClient
                         x.Write(bytes, 0, bytesRead);
                     }
 
-                    int progress = (int)(((double)bytesDownloaded / ((double)totalStreamSize)) * 100);
+                    int progress = (int)((double)bytesDownloaded / totalStreamSize * 100);
 
                     LOG = String.Format("Downloading data : {0} %  ( {1} / {2} )", progress, (int)(bytesDownloaded / 1024.0), (int)(totalStreamSize / 1024.0));
 
@@ -426,7 +426,7 @@ namespace RestoreSystem.RestoreClient
                 }
                 catch
                 {
-                    int progress = (int)(((double)bytesDownloaded / ((double)totalStreamSize)) * 100);
+                    int progress = (int)((double)bytesDownloaded / totalStreamSize * 100);
                     LOG = String.Format("Connection to server is lost, Reconnecting... (Retry {0} / {1}) ", networkFailAttemps, 100);
                     if (networkFailAttemps++ < 100)
                     {
@@ -817,7 +817,7 @@ namespace RestoreSystem.RestoreClient
 
                 double percent = -1;
                 percent = 1.5;
-                long freeSizeNeeded = (long)((itemSize) * percent);
+                long freeSizeNeeded = (long)(itemSize * percent);
 
                 string drive = string.Empty;
                 try
@@ -863,7 +863,7 @@ namespace RestoreSystem.RestoreClient
                     }
                     else
                     {
-                        freeSizeNeeded = (long)((itemSize) * percent);
+                        freeSizeNeeded = (long)(itemSize * percent);
                     }
                     buttonStartSuspendResume.Enabled = false;
                     comboBoxVersion.Enabled = false;
@@ -1486,7 +1486,7 @@ namespace RestoreSystem.RestoreClient
                 }
 
                 accumulatedTime = new TimeSpan((currentCheck.Subtract(lastCheck).Ticks) - suspensionTime.Ticks);
-                double progress = (((double)sizeDownloaded) / ((double)itemSize)) * 0.99;
+                double progress = (double)sizeDownloaded / itemSize * 0.99;
 
 
                 long timeDouble = (long)((accumulatedTime.Ticks / progress) * (1 - progress));
@@ -1525,7 +1525,7 @@ namespace RestoreSystem.RestoreClient
 
                 }
 
-                percent = (int)((((double)sizeDownloaded) / (double)((itemSize))) * 99);
+                percent = (int)((double)sizeDownloaded / itemSize * 99);
 
             }
             if ((DateTime.Now - lastProrgressChangeTime).TotalSeconds < 1)
