@@ -100,9 +100,7 @@ namespace RestoreSystem.RestoreClient
             remainingTime = new TimeSpan(0);
             suspensionTime = new TimeSpan(0);
 
-            retryAttemptsLimit = -1;
             retryAttemptsLimit = 999;
-            retryAttemptsTimeout = -1;
             retryAttemptsTimeout = 5;
 
             isSaveLocationReal = true;
@@ -815,8 +813,7 @@ namespace RestoreSystem.RestoreClient
 
                 bool IsOk = true;
 
-                double percent = -1;
-                percent = 1.5;
+                double percent = 1.5;
                 long freeSizeNeeded = (long)(itemSize * percent);
 
                 string drive = string.Empty;
@@ -842,8 +839,7 @@ namespace RestoreSystem.RestoreClient
                     IsOk = false;
                 }
 
-                string queueDisk = null;
-                queueDisk = this.textBoxSaveLocation.Text[0].ToString();
+                string queueDisk = this.textBoxSaveLocation.Text[0].ToString();
                 DriveInfo qd = null;
                 try
                 {
@@ -1348,8 +1344,7 @@ namespace RestoreSystem.RestoreClient
             {
 
                 AddLine("Restored files moved to save location.");
-                int tempPercent = 100;
-                dk_SimpleProgressBar1_Total.Value1 = tempPercent;
+                dk_SimpleProgressBar1_Total.Value1 = 100;
             }
             else if (e.UserState is MoveToSaveLocationFailedEventArgs)
             {
