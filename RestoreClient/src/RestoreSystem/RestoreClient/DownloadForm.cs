@@ -9,7 +9,6 @@ using DownloadManagers;
 using Telerik.WinControls.UI;
 using System.Collections;
 using System.IO;
-using System.ComponentModel;
 using RestoreClient;
 using RestoreClient.RestoreService;
 using GarbeLix;
