@@ -304,8 +304,8 @@ namespace RestoreSystem.RestoreClient
                                     }
                                 }
 
-                                BinaryFormatter ber = new BinaryFormatter() { Binder = new RepresentationBinder() };
-                                folderRepresentation = (FolderRepresentation)ber.Deserialize(bg_result);
+                                BinaryFormatter formatter = new BinaryFormatter() { Binder = new RepresentationBinder() };
+                                folderRepresentation = (FolderRepresentation)formatter.Deserialize(bg_result);
                                 bg_result.Close();
                                 bg_result.Dispose();
                                 DirectoryInfo di1 = new DirectoryInfo("c:\\temp");
@@ -369,7 +369,7 @@ namespace RestoreSystem.RestoreClient
 
             ClientSettings clientSettings = (ClientSettings)((object[])e.Argument)[1];
           
-            var x = new FileStream(dirname + @"\tempFile.restoreData" + DateTime.Now.Ticks, FileMode.Create);
+            var tempFile = new FileStream(dirname + @"\tempFile.restoreData" + DateTime.Now.Ticks, FileMode.Create);
 
 
             Stream readyfileStream = null;
@@ -394,7 +394,7 @@ namespace RestoreSystem.RestoreClient
             }
             #endregion
 
-            if (totalStreamSize == 0) { x.Close(); return; }
+            if (totalStreamSize == 0) { tempFile.Close(); return; }
             long bytesDownloaded = 0;
 
             int bytesRead = 0;
@@ -412,7 +412,7 @@ namespace RestoreSystem.RestoreClient
 
                     if (bytesRead > 0)
                     {
-                        x.Write(bytes, 0, bytesRead);
+                        tempFile.Write(bytes, 0, bytesRead);
                     }
 
                     int progress = (int)((double)bytesDownloaded / totalStreamSize * 100);
@@ -434,7 +434,7 @@ namespace RestoreSystem.RestoreClient
                             SetServerProxy();
                             readyfileStream = null;
 
-                            _serverProxy.GetReadyFolderRepresentation(readyfilename, clientSettings.ClientName, x.Seek(0, SeekOrigin.End), clientSettings.ClientStationName, out readyfilename, out readyfileStream);
+                            _serverProxy.GetReadyFolderRepresentation(readyfilename, clientSettings.ClientName, tempFile.Seek(0, SeekOrigin.End), clientSettings.ClientStationName, out readyfilename, out readyfileStream);
                         }
                         catch
                         {
@@ -447,7 +447,7 @@ namespace RestoreSystem.RestoreClient
                     }
                 }
             } while (bytesRead > 0 || networkFailAttemps > 0);
-            e.Result = x;
+            e.Result = tempFile;
         }
 
         void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -1218,10 +1218,10 @@ namespace RestoreSystem.RestoreClient
             return sortedList;
         }
 
-        private bool CheckIfOk(string p)
+        private bool CheckIfOk(string question)
         {
             YesNoForm myForm = new YesNoForm();
-            myForm.LabelText = p;
+            myForm.LabelText = question;
             myForm.HeaderText = "Are you sure?";
             myForm.NoButtonText = "No";
             myForm.YesButtonText = "Yes";
