@@ -452,7 +452,7 @@ namespace RestoreSystem.RestoreClient
             this.buttonEditSaveLocation.Size = new System.Drawing.Size(96, 25);
             this.buttonEditSaveLocation.TabIndex = 22;
             this.buttonEditSaveLocation.Text = "Edit Location";
-            this.buttonEditSaveLocation.Click += new System.EventHandler(this.dK_Button1_Click);
+            this.buttonEditSaveLocation.Click += new System.EventHandler(this.buttonEditSaveLocation_Click);
             // 
             // textBoxSaveLocation
             // 
@@ -786,7 +786,7 @@ namespace RestoreSystem.RestoreClient
             this.buttonStartSuspendResume.Tag = "Start";
             this.buttonStartSuspendResume.Text = "Start Restore >";
             this.buttonStartSuspendResume.Load += new System.EventHandler(this.buttonStartSuspendResume_Load);
-            this.buttonStartSuspendResume.Click += new System.EventHandler(this.dK_Button2_Click);
+            this.buttonStartSuspendResume.Click += new System.EventHandler(this.buttonStartSuspendResume_Click);
             // 
             // roundRectShape1
             // 
@@ -810,7 +810,7 @@ namespace RestoreSystem.RestoreClient
             this.buttonCancel.TabIndex = 55;
             this.buttonCancel.Tag = "Stop";
             this.buttonCancel.Text = "Abort Restore  X";
-            this.buttonCancel.Click += new System.EventHandler(this.dK_Button2_Click_1);
+            this.buttonCancel.Click += new System.EventHandler(this.AbortRestore_Click);
             // 
             // dK_CloseForm1
             // 

@@ -681,7 +681,7 @@ namespace RestoreSystem.RestoreClient
             {
                 AddLine("Save location was not found, waiting for user choice...");
 
-                dK_Button1_Click(null, null);
+                buttonEditSaveLocation_Click(null, null);
 
             }
             this.dk_SimpleProgressBar1_Total.BackColor = BackColor;
@@ -1631,13 +1631,13 @@ namespace RestoreSystem.RestoreClient
         }
 
 
-        private void dK_Button1_Click(object sender, EventArgs e)
+        private void buttonEditSaveLocation_Click(object sender, EventArgs e)
         {
             EditSaveLocation_Click();
         }
 
 
-        private void dK_Button2_Click(object sender, EventArgs e)
+        private void buttonStartSuspendResume_Click(object sender, EventArgs e)
         {
             StartRestore();
         }
@@ -1717,7 +1717,7 @@ namespace RestoreSystem.RestoreClient
             Pause_Click(sender, e);
         }
 
-        private void dK_Button2_Click_1(object sender, EventArgs e)
+        private void AbortRestore_Click(object sender, EventArgs e)
         {
             Abort();
         }
