@@ -549,7 +549,7 @@ namespace RestoreSystem.RestoreClient
             return retNode;
         }
 
-        private void backgroundWorker1_RunWorkerCompleted()
+        private void DownloadManagerController_RestoreCompleted()
         {
 
 
@@ -1794,7 +1794,7 @@ namespace RestoreSystem.RestoreClient
             DownloadManagerController.DisplayProp_TotalRestoredUpdated += new DownloadManagerController.DisplayProp_TotalRestoredHandler(DownloadManagerController_DisplayProp_TotalRestoredUpdated);
             DownloadManagerController.DisplayProp_TotalSkippedUpdated += new DownloadManagerController.DisplayProp_TotalSkippedandler(DownloadManagerController_DisplayProp_TotalSkippedUpdated);
 
-            DownloadManagerController.RestoreCompletedEvent += new DownloadManagerController.RestoreCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
+            DownloadManagerController.RestoreCompletedEvent += new DownloadManagerController.RestoreCompletedEventHandler(DownloadManagerController_RestoreCompleted);
         }
 
         private string PickRestoreDate()
