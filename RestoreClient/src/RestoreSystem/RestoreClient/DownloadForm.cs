@@ -117,30 +117,30 @@ namespace RestoreSystem.RestoreClient
         }
 
         #region Methods
-        private void GetFilesToDownload(FolderRepresentation foldweRepresentation)
+        private void GetFilesToDownload(FolderRepresentation folderRepresentation)
         {
-            if (foldweRepresentation == null) return; // null when the restore was aborted
+            if (folderRepresentation == null) return; // null when the restore was aborted
             SetSerialazionPath();
             try
             {
-                AssignToDownloadManagers(foldweRepresentation.Files);
+                AssignToDownloadManagers(folderRepresentation.Files);
                 
             }
             catch
             {
 
             }
-            foldweRepresentation.Files = null;
-            for (int i = 0; i < foldweRepresentation.SubFolders.Count(); i++)
+            folderRepresentation.Files = null;
+            for (int i = 0; i < folderRepresentation.SubFolders.Count(); i++)
             {
-                FolderRepresentation folderItem = foldweRepresentation.SubFolders[i];
+                FolderRepresentation folderItem = folderRepresentation.SubFolders[i];
                 if (folderItem.Files == null)
                 {
-                    foldweRepresentation.SubFolders[i] = GetFolderRepresentationFromServer(folderItem.PathOnServer);
-                    folderItem = foldweRepresentation.SubFolders[i];
+                    folderRepresentation.SubFolders[i] = GetFolderRepresentationFromServer(folderItem.PathOnServer);
+                    folderItem = folderRepresentation.SubFolders[i];
                 }
                 GetFilesToDownload(folderItem);
-                foldweRepresentation.SubFolders[i] = null;
+                folderRepresentation.SubFolders[i] = null;
             }
         }
         private void SetSerialazionPath()
