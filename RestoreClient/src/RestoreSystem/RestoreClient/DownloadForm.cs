@@ -58,7 +58,7 @@ namespace RestoreSystem.RestoreClient
         private bool isSaveLocationReal;
         private bool versionsExtracted;
 
-        private string _fileRepSerialaztionFolder = string.Empty;
+        private string _fileRepSerializationFolder = string.Empty;
         private int serCounter = 0;
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace RestoreSystem.RestoreClient
         /// </summary>
         public static WaitingForm waitForm = null;
         private static bool ShowWaitingFormFlag = false;
-        private static Thread waitngThread;
+        private static Thread waitingThread;
 
         private TreeViewManager treeViewManager;
         private RadTreeView treeView;
@@ -120,7 +120,7 @@ namespace RestoreSystem.RestoreClient
         private void GetFilesToDownload(FolderRepresentation folderRepresentation)
         {
             if (folderRepresentation == null) return; // null when the restore was aborted
-            SetSerialazionPath();
+            SetSerializationPath();
             try
             {
                 AssignToDownloadManagers(folderRepresentation.Files);
@@ -143,10 +143,10 @@ namespace RestoreSystem.RestoreClient
                 folderRepresentation.SubFolders[i] = null;
             }
         }
-        private void SetSerialazionPath()
+        private void SetSerializationPath()
         {
-            if (_fileRepSerialaztionFolder == string.Empty)
-                _fileRepSerialaztionFolder = Settings.Instance.TempDir + Guid.NewGuid().ToString();
+            if (_fileRepSerializationFolder == string.Empty)
+                _fileRepSerializationFolder = Settings.Instance.TempDir + Guid.NewGuid().ToString();
         }
 
         public void SetServerProxy()
@@ -491,7 +491,7 @@ namespace RestoreSystem.RestoreClient
         {
             DownloadManagerController.DisplayProp_FilesToRestore = serCounter = serCounter + 1;
             Application.DoEvents();
-            bool IsOkToProceed = DownloadManagerPlus.SerializeFileRep(fileRepresentation, _fileRepSerialaztionFolder);
+            bool IsOkToProceed = DownloadManagerPlus.SerializeFileRep(fileRepresentation, _fileRepSerializationFolder);
             if (!IsOkToProceed)
                 throw new Exception("Failed to serialize FileRepresentation");
 
@@ -526,23 +526,23 @@ namespace RestoreSystem.RestoreClient
 
         #region EventHandlers
 
-        private RadTreeNode GetContainingNode(List<RadTreeNode> treeChekedNodes, RadTreeNode radTreeNode)
+        private RadTreeNode GetContainingNode(List<RadTreeNode> treeCheckedNodes, RadTreeNode radTreeNode)
         {
             RadTreeNode retNode = radTreeNode;
             foreach (RadTreeNode node in radTreeNode.Nodes)
             {
-                bool containsAllChekcedNodes = true;
-                foreach (RadTreeNode Cnode in treeChekedNodes)
+                bool containsAllCheckedNodes = true;
+                foreach (RadTreeNode Cnode in treeCheckedNodes)
                 {
                     if (!node.Contains(Cnode) && Cnode != node)
                     {
-                        containsAllChekcedNodes = false;
+                        containsAllCheckedNodes = false;
                         break;
                     }
                 }
-                if (containsAllChekcedNodes)
+                if (containsAllCheckedNodes)
                 {
-                    retNode = GetContainingNode(treeChekedNodes, node);
+                    retNode = GetContainingNode(treeCheckedNodes, node);
                     break;
                 }
             }
@@ -1522,11 +1522,11 @@ namespace RestoreSystem.RestoreClient
                 percent = (int)((double)sizeDownloaded / itemSize * 99);
 
             }
-            if ((DateTime.Now - lastProrgressChangeTime).TotalSeconds < 1)
+            if ((DateTime.Now - lastProgressChangeTime).TotalSeconds < 1)
                 return;
-            lastProrgressChangeTime = DateTime.Now;
+            lastProgressChangeTime = DateTime.Now;
         }
-        DateTime lastProrgressChangeTime = DateTime.Now;
+        DateTime lastProgressChangeTime = DateTime.Now;
         #endregion
 
 
@@ -1683,7 +1683,7 @@ namespace RestoreSystem.RestoreClient
             DownloadManagers.Settings.Instance.StationName = _clientSettings.ClientStationName;
             DownloadManagers.Settings.Instance.RestorePath = this.textBoxSaveLocation.Text;
             DownloadManagers.Settings.Instance.TempDir = new DirectoryInfo(this.textBoxSaveLocation.Text).Root + @"VALMENO_TEMP\";
-            SetSerialazionPath();
+            SetSerializationPath();
             DownloadManagers.Settings.Instance.ServerAddress = _clientSettings.ServerAddress;
 
             if (radRadioButton_RestoreAllFIles.IsChecked)
@@ -1766,7 +1766,7 @@ namespace RestoreSystem.RestoreClient
 
         private bool StartRestoringThreads()
         {
-            ResetDownloadManagerStaticObejcts();
+            ResetDownloadManagerStaticObjects();
             if (!SetStartRestoreGFX())
                 return false;
             StartDeserializerThread();
@@ -1774,7 +1774,7 @@ namespace RestoreSystem.RestoreClient
             return true;
         }
 
-        private void ResetDownloadManagerStaticObejcts()
+        private void ResetDownloadManagerStaticObjects()
         {
             DownloadManagerController.AbortAndReset();
             DownloadManagerPlus.AbortAndResetManager();
@@ -2003,7 +2003,7 @@ namespace RestoreSystem.RestoreClient
         private void StartDeserializerThread()
         {
 
-            DownloadManagerPlus.SerializedFileRepsPath = _fileRepSerialaztionFolder;
+            DownloadManagerPlus.SerializedFileRepsPath = _fileRepSerializationFolder;
             new Thread(new ThreadStart(DownloadManagerPlus.LoadFileReps)) { IsBackground = true }.Start();
             new Thread(new ThreadStart(DownloadManagerPlus.RestoredVerifyer)) { IsBackground = true }.Start();
 
