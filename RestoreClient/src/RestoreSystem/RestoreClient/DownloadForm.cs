@@ -9,7 +9,6 @@ using DownloadManagers;
 using Telerik.WinControls.UI;
 using System.Collections;
 using System.IO;
-using System.ComponentModel;
 using RestoreClient;
 using RestoreClient.RestoreService;
 using GarbeLix;
@@ -59,7 +58,7 @@ namespace RestoreSystem.RestoreClient
         private bool isSaveLocationReal;
         private bool versionsExtracted;
 
-        private string _fileRepSerialaztionFolder = string.Empty;
+        private string _fileRepSerializationFolder = string.Empty;
         private int serCounter = 0;
 
         /// <summary>
@@ -67,7 +66,7 @@ namespace RestoreSystem.RestoreClient
         /// </summary>
         public static WaitingForm waitForm = null;
         private static bool ShowWaitingFormFlag = false;
-        private static Thread waitngThread;
+        private static Thread waitingThread;
 
         private TreeViewManager treeViewManager;
         private RadTreeView treeView;
@@ -100,9 +99,7 @@ namespace RestoreSystem.RestoreClient
             remainingTime = new TimeSpan(0);
             suspensionTime = new TimeSpan(0);
 
-            retryAttemptsLimit = -1;
             retryAttemptsLimit = 999;
-            retryAttemptsTimeout = -1;
             retryAttemptsTimeout = 5;
 
             isSaveLocationReal = true;
@@ -120,36 +117,36 @@ namespace RestoreSystem.RestoreClient
         }
 
         #region Methods
-        private void GetFilesToDownload(FolderRepresentation foldweRepresentation)
+        private void GetFilesToDownload(FolderRepresentation folderRepresentation)
         {
-            if (foldweRepresentation == null) return; // null when the restore was aborted
-            SetSerialazionPath();
+            if (folderRepresentation == null) return; // null when the restore was aborted
+            SetSerializationPath();
             try
             {
-                AssignToDownloadManagers(foldweRepresentation.Files);
+                AssignToDownloadManagers(folderRepresentation.Files);
                 
             }
             catch
             {
 
             }
-            foldweRepresentation.Files = null;
-            for (int i = 0; i < foldweRepresentation.SubFolders.Count(); i++)
+            folderRepresentation.Files = null;
+            for (int i = 0; i < folderRepresentation.SubFolders.Count(); i++)
             {
-                FolderRepresentation folderItem = foldweRepresentation.SubFolders[i];
+                FolderRepresentation folderItem = folderRepresentation.SubFolders[i];
                 if (folderItem.Files == null)
                 {
-                    foldweRepresentation.SubFolders[i] = GetFolderRepresentationFromServer(folderItem.PathOnServer);
-                    folderItem = foldweRepresentation.SubFolders[i];
+                    folderRepresentation.SubFolders[i] = GetFolderRepresentationFromServer(folderItem.PathOnServer);
+                    folderItem = folderRepresentation.SubFolders[i];
                 }
                 GetFilesToDownload(folderItem);
-                foldweRepresentation.SubFolders[i] = null;
+                folderRepresentation.SubFolders[i] = null;
             }
         }
-        private void SetSerialazionPath()
+        private void SetSerializationPath()
         {
-            if (_fileRepSerialaztionFolder == string.Empty)
-                _fileRepSerialaztionFolder = Settings.Instance.TempDir + Guid.NewGuid().ToString();
+            if (_fileRepSerializationFolder == string.Empty)
+                _fileRepSerializationFolder = Settings.Instance.TempDir + Guid.NewGuid().ToString();
         }
 
         public void SetServerProxy()
@@ -307,8 +304,8 @@ namespace RestoreSystem.RestoreClient
                                     }
                                 }
 
-                                BinaryFormatter ber = new BinaryFormatter() { Binder = new RepresentationBinder() };
-                                folderRepresentation = (FolderRepresentation)ber.Deserialize(bg_result);
+                                BinaryFormatter formatter = new BinaryFormatter() { Binder = new RepresentationBinder() };
+                                folderRepresentation = (FolderRepresentation)formatter.Deserialize(bg_result);
                                 bg_result.Close();
                                 bg_result.Dispose();
                                 DirectoryInfo di1 = new DirectoryInfo("c:\\temp");
@@ -372,7 +369,7 @@ namespace RestoreSystem.RestoreClient
 
             ClientSettings clientSettings = (ClientSettings)((object[])e.Argument)[1];
           
-            var x = new FileStream(dirname + @"\tempFile.restoreData" + DateTime.Now.Ticks, FileMode.Create);
+            var tempFile = new FileStream(dirname + @"\tempFile.restoreData" + DateTime.Now.Ticks, FileMode.Create);
 
 
             Stream readyfileStream = null;
@@ -397,7 +394,7 @@ namespace RestoreSystem.RestoreClient
             }
             #endregion
 
-            if (totalStreamSize == 0) { x.Close(); return; }
+            if (totalStreamSize == 0) { tempFile.Close(); return; }
             long bytesDownloaded = 0;
 
             int bytesRead = 0;
@@ -415,10 +412,10 @@ namespace RestoreSystem.RestoreClient
 
                     if (bytesRead > 0)
                     {
-                        x.Write(bytes, 0, bytesRead);
+                        tempFile.Write(bytes, 0, bytesRead);
                     }
 
-                    int progress = (int)(((double)bytesDownloaded / ((double)totalStreamSize)) * 100);
+                    int progress = (int)((double)bytesDownloaded / totalStreamSize * 100);
 
                     LOG = String.Format("Downloading data : {0} %  ( {1} / {2} )", progress, (int)(bytesDownloaded / 1024.0), (int)(totalStreamSize / 1024.0));
 
@@ -426,7 +423,7 @@ namespace RestoreSystem.RestoreClient
                 }
                 catch
                 {
-                    int progress = (int)(((double)bytesDownloaded / ((double)totalStreamSize)) * 100);
+                    int progress = (int)((double)bytesDownloaded / totalStreamSize * 100);
                     LOG = String.Format("Connection to server is lost, Reconnecting... (Retry {0} / {1}) ", networkFailAttemps, 100);
                     if (networkFailAttemps++ < 100)
                     {
@@ -437,11 +434,11 @@ namespace RestoreSystem.RestoreClient
                             SetServerProxy();
                             readyfileStream = null;
 
-                            _serverProxy.GetReadyFolderRepresentation(readyfilename, clientSettings.ClientName, x.Seek(0, SeekOrigin.End), clientSettings.ClientStationName, out readyfilename, out readyfileStream);
+                            _serverProxy.GetReadyFolderRepresentation(readyfilename, clientSettings.ClientName, tempFile.Seek(0, SeekOrigin.End), clientSettings.ClientStationName, out readyfilename, out readyfileStream);
                         }
                         catch
                         {
-                            Thread.Sleep(0x7d0);
+                            Thread.Sleep(2000);
                         }
                     }
                     else
@@ -450,7 +447,7 @@ namespace RestoreSystem.RestoreClient
                     }
                 }
             } while (bytesRead > 0 || networkFailAttemps > 0);
-            e.Result = x;
+            e.Result = tempFile;
         }
 
         void bg_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -494,7 +491,7 @@ namespace RestoreSystem.RestoreClient
         {
             DownloadManagerController.DisplayProp_FilesToRestore = serCounter = serCounter + 1;
             Application.DoEvents();
-            bool IsOkToProceed = DownloadManagerPlus.SerializeFileRep(fileRepresentation, _fileRepSerialaztionFolder);
+            bool IsOkToProceed = DownloadManagerPlus.SerializeFileRep(fileRepresentation, _fileRepSerializationFolder);
             if (!IsOkToProceed)
                 throw new Exception("Failed to serialize FileRepresentation");
 
@@ -529,30 +526,30 @@ namespace RestoreSystem.RestoreClient
 
         #region EventHandlers
 
-        private RadTreeNode GetContainingNode(List<RadTreeNode> treeChekedNodes, RadTreeNode radTreeNode)
+        private RadTreeNode GetContainingNode(List<RadTreeNode> treeCheckedNodes, RadTreeNode radTreeNode)
         {
             RadTreeNode retNode = radTreeNode;
             foreach (RadTreeNode node in radTreeNode.Nodes)
             {
-                bool containsAllChekcedNodes = true;
-                foreach (RadTreeNode Cnode in treeChekedNodes)
+                bool containsAllCheckedNodes = true;
+                foreach (RadTreeNode Cnode in treeCheckedNodes)
                 {
                     if (!node.Contains(Cnode) && Cnode != node)
                     {
-                        containsAllChekcedNodes = false;
+                        containsAllCheckedNodes = false;
                         break;
                     }
                 }
-                if (containsAllChekcedNodes)
+                if (containsAllCheckedNodes)
                 {
-                    retNode = GetContainingNode(treeChekedNodes, node);
+                    retNode = GetContainingNode(treeCheckedNodes, node);
                     break;
                 }
             }
             return retNode;
         }
 
-        private void backgroundWorker1_RunWorkerCompleted()
+        private void DownloadManagerController_RestoreCompleted()
         {
 
 
@@ -684,7 +681,7 @@ namespace RestoreSystem.RestoreClient
             {
                 AddLine("Save location was not found, waiting for user choice...");
 
-                dK_Button1_Click(null, null);
+                buttonEditSaveLocation_Click(null, null);
 
             }
             this.dk_SimpleProgressBar1_Total.BackColor = BackColor;
@@ -815,9 +812,8 @@ namespace RestoreSystem.RestoreClient
 
                 bool IsOk = true;
 
-                double percent = -1;
-                percent = 1.5;
-                long freeSizeNeeded = (long)((itemSize) * percent);
+                double percent = 1.5;
+                long freeSizeNeeded = (long)(itemSize * percent);
 
                 string drive = string.Empty;
                 try
@@ -842,8 +838,7 @@ namespace RestoreSystem.RestoreClient
                     IsOk = false;
                 }
 
-                string queueDisk = null;
-                queueDisk = this.textBoxSaveLocation.Text[0].ToString();
+                string queueDisk = this.textBoxSaveLocation.Text[0].ToString();
                 DriveInfo qd = null;
                 try
                 {
@@ -863,7 +858,7 @@ namespace RestoreSystem.RestoreClient
                     }
                     else
                     {
-                        freeSizeNeeded = (long)((itemSize) * percent);
+                        freeSizeNeeded = (long)(itemSize * percent);
                     }
                     buttonStartSuspendResume.Enabled = false;
                     comboBoxVersion.Enabled = false;
@@ -1223,10 +1218,10 @@ namespace RestoreSystem.RestoreClient
             return sortedList;
         }
 
-        private bool CheckIfOk(string p)
+        private bool CheckIfOk(string question)
         {
             YesNoForm myForm = new YesNoForm();
-            myForm.LabelText = p;
+            myForm.LabelText = question;
             myForm.HeaderText = "Are you sure?";
             myForm.NoButtonText = "No";
             myForm.YesButtonText = "Yes";
@@ -1348,8 +1343,7 @@ namespace RestoreSystem.RestoreClient
             {
 
                 AddLine("Restored files moved to save location.");
-                int tempPercent = 100;
-                dk_SimpleProgressBar1_Total.Value1 = tempPercent;
+                dk_SimpleProgressBar1_Total.Value1 = 100;
             }
             else if (e.UserState is MoveToSaveLocationFailedEventArgs)
             {
@@ -1486,7 +1480,7 @@ namespace RestoreSystem.RestoreClient
                 }
 
                 accumulatedTime = new TimeSpan((currentCheck.Subtract(lastCheck).Ticks) - suspensionTime.Ticks);
-                double progress = (((double)sizeDownloaded) / ((double)itemSize)) * 0.99;
+                double progress = (double)sizeDownloaded / itemSize * 0.99;
 
 
                 long timeDouble = (long)((accumulatedTime.Ticks / progress) * (1 - progress));
@@ -1525,14 +1519,14 @@ namespace RestoreSystem.RestoreClient
 
                 }
 
-                percent = (int)((((double)sizeDownloaded) / (double)((itemSize))) * 99);
+                percent = (int)((double)sizeDownloaded / itemSize * 99);
 
             }
-            if ((DateTime.Now - lastProrgressChangeTime).TotalSeconds < 1)
+            if ((DateTime.Now - lastProgressChangeTime).TotalSeconds < 1)
                 return;
-            lastProrgressChangeTime = DateTime.Now;
+            lastProgressChangeTime = DateTime.Now;
         }
-        DateTime lastProrgressChangeTime = DateTime.Now;
+        DateTime lastProgressChangeTime = DateTime.Now;
         #endregion
 
 
@@ -1637,13 +1631,13 @@ namespace RestoreSystem.RestoreClient
         }
 
 
-        private void dK_Button1_Click(object sender, EventArgs e)
+        private void buttonEditSaveLocation_Click(object sender, EventArgs e)
         {
             EditSaveLocation_Click();
         }
 
 
-        private void dK_Button2_Click(object sender, EventArgs e)
+        private void buttonStartSuspendResume_Click(object sender, EventArgs e)
         {
             StartRestore();
         }
@@ -1689,7 +1683,7 @@ namespace RestoreSystem.RestoreClient
             DownloadManagers.Settings.Instance.StationName = _clientSettings.ClientStationName;
             DownloadManagers.Settings.Instance.RestorePath = this.textBoxSaveLocation.Text;
             DownloadManagers.Settings.Instance.TempDir = new DirectoryInfo(this.textBoxSaveLocation.Text).Root + @"VALMENO_TEMP\";
-            SetSerialazionPath();
+            SetSerializationPath();
             DownloadManagers.Settings.Instance.ServerAddress = _clientSettings.ServerAddress;
 
             if (radRadioButton_RestoreAllFIles.IsChecked)
@@ -1723,7 +1717,7 @@ namespace RestoreSystem.RestoreClient
             Pause_Click(sender, e);
         }
 
-        private void dK_Button2_Click_1(object sender, EventArgs e)
+        private void AbortRestore_Click(object sender, EventArgs e)
         {
             Abort();
         }
@@ -1772,7 +1766,7 @@ namespace RestoreSystem.RestoreClient
 
         private bool StartRestoringThreads()
         {
-            ResetDownloadManagerStaticObejcts();
+            ResetDownloadManagerStaticObjects();
             if (!SetStartRestoreGFX())
                 return false;
             StartDeserializerThread();
@@ -1780,7 +1774,7 @@ namespace RestoreSystem.RestoreClient
             return true;
         }
 
-        private void ResetDownloadManagerStaticObejcts()
+        private void ResetDownloadManagerStaticObjects()
         {
             DownloadManagerController.AbortAndReset();
             DownloadManagerPlus.AbortAndResetManager();
@@ -1800,7 +1794,7 @@ namespace RestoreSystem.RestoreClient
             DownloadManagerController.DisplayProp_TotalRestoredUpdated += new DownloadManagerController.DisplayProp_TotalRestoredHandler(DownloadManagerController_DisplayProp_TotalRestoredUpdated);
             DownloadManagerController.DisplayProp_TotalSkippedUpdated += new DownloadManagerController.DisplayProp_TotalSkippedHandler(DownloadManagerController_DisplayProp_TotalSkippedUpdated);
 
-            DownloadManagerController.RestoreCompletedEvent += new DownloadManagerController.RestoreCompletedEventHandler(backgroundWorker1_RunWorkerCompleted);
+            DownloadManagerController.RestoreCompletedEvent += new DownloadManagerController.RestoreCompletedEventHandler(DownloadManagerController_RestoreCompleted);
         }
 
         private string PickRestoreDate()
@@ -2009,7 +2003,7 @@ namespace RestoreSystem.RestoreClient
         private void StartDeserializerThread()
         {
 
-            DownloadManagerPlus.SerializedFileRepsPath = _fileRepSerialaztionFolder;
+            DownloadManagerPlus.SerializedFileRepsPath = _fileRepSerializationFolder;
             new Thread(new ThreadStart(DownloadManagerPlus.LoadFileReps)) { IsBackground = true }.Start();
             new Thread(new ThreadStart(DownloadManagerPlus.RestoredVerifyer)) { IsBackground = true }.Start();
 
