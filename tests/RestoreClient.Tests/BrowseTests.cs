@@ -44,10 +44,10 @@ namespace RestoreClient.Tests
                 Assert.Equal("C:", drive.Text);
                 Assert.Equal("[...]", drive.FirstNode.Name);
 
-                Assert.True(manager.ExapndTreeViewNodeSingleLevel(drive, true));
+                Assert.True(manager.ExpandTreeViewNodeSingleLevel(drive, true));
                 RadTreeNode station = drive.Nodes.Single();
-                Assert.True(manager.ExapndTreeViewNodeSingleLevel(station, true));
-                manager.ExapndTreeViewNodeSingleLevel(station, false); // expanded already: returns at once
+                Assert.True(manager.ExpandTreeViewNodeSingleLevel(station, true));
+                manager.ExpandTreeViewNodeSingleLevel(station, false); // expanded already: returns at once
                 System.Threading.Thread.Sleep(1500); // the loading window has been shown by then
                 Assert.True(RestoreTests.WaitPumpingMessages(() => !Application.OpenForms.OfType<FormLoading>().Any(), TimeSpan.FromSeconds(5)));
                 Assert.Equal(new[] { "docs", "notes.txt" }, station.Nodes.Select(n => n.Text));
@@ -56,7 +56,7 @@ namespace RestoreClient.Tests
                 Assert.Equal("[...]", station.Nodes[0].FirstNode.Name);
 
                 RadTreeNode docs = station.Nodes[0];
-                Assert.True(manager.ExapndTreeViewNodeSingleLevel(docs, true));
+                Assert.True(manager.ExpandTreeViewNodeSingleLevel(docs, true));
                 Check(treeView, docs, true);
                 Assert.Equal(ToggleState.Indeterminate, treeView.TopNode.CheckState);
                 var picked = new List<RadTreeNode>();
@@ -86,7 +86,7 @@ namespace RestoreClient.Tests
             var treeView = new RadTreeView();
             var manager = new TreeViewManager(server.LoadClientSettings(), treeView);
             Assert.True(manager.GetRootFolder());
-            Assert.True(manager.ExapndTreeViewNodeAllLevels(treeView.TopNode, null));
+            Assert.True(manager.ExpandTreeViewNodeAllLevels(treeView.TopNode, null));
             Assert.Equal("notes.txt", ((FolderRepresentation)treeView.TopNode.Tag).SubFolders[0].SubFolders[0].Files.Single().Name);
 
             var folder = new FolderRepresentation { Files = new FileRepresentation[0], SubFolders = new FolderRepresentation[0] };
@@ -121,8 +121,8 @@ namespace RestoreClient.Tests
                     RadTreeNode node = treeView.Nodes.Add("docs");
                     node.Tag = new FolderRepresentation { PathOnServer = @"C#-#\station\docs\" };
                     node.Nodes.Add("[...]").Name = "[...]";
-                    Assert.False(manager.ExapndTreeViewNodeSingleLevel(node, true));
-                    Assert.False(manager.ExapndTreeViewNodeAllLevels(node, null));
+                    Assert.False(manager.ExpandTreeViewNodeSingleLevel(node, true));
+                    Assert.False(manager.ExpandTreeViewNodeAllLevels(node, null));
                 }
                 finally
                 {

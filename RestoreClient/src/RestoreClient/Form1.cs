@@ -113,7 +113,7 @@ namespace RestoreClient
               
                 treeViewManager = new TreeViewManager(clientSettings, treeView1);  
               
-                treeViewManager.ExapndTreeViewNodeRecursivelyProgressed += new ExapndTreeViewNodeRecursivelyProgressed(treeViewManager_ExapndTreeViewNodeRecursivelyProgressed);
+                treeViewManager.ExpandTreeViewNodeRecursivelyProgressed += new ExpandTreeViewNodeRecursivelyProgressed(treeViewManager_ExpandTreeViewNodeRecursivelyProgressed);
 
                 this.labelStatusContent.Text = "Connecting... (this may take some time)";
          
@@ -169,7 +169,7 @@ namespace RestoreClient
                 {
                     this.treeView1.Enabled = false;
                     this.labelStatusContent.Text = "Expanding tree view... (this may take some time)";
-                    success = treeViewManager.ExapndTreeViewNodeSingleLevel(node, false);
+                    success = treeViewManager.ExpandTreeViewNodeSingleLevel(node, false);
                     if (!success)
                     {
                         this.labelStatusContent.Text = "Error: tree view problem!";
@@ -238,7 +238,7 @@ namespace RestoreClient
                 }
             }           
         }
-        void treeViewManager_ExapndTreeViewNodeRecursivelyProgressed(object source, ExapndTreeViewNodeRecursivelyProgressedEventArgs e)
+        void treeViewManager_ExpandTreeViewNodeRecursivelyProgressed(object source, ExpandTreeViewNodeRecursivelyProgressedEventArgs e)
         {
             downloadForms[downloadForms.Count - 1].Update();
             downloadForms[downloadForms.Count - 1].Refresh();

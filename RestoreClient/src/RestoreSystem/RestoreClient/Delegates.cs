@@ -4,5 +4,5 @@ namespace RestoreSystem.RestoreClient
     /// <summary>
     /// Reports progress while a tree view node is expanded recursively.
     /// </summary>
-    public delegate void ExapndTreeViewNodeRecursivelyProgressed(object source, ExapndTreeViewNodeRecursivelyProgressedEventArgs e);
+    public delegate void ExpandTreeViewNodeRecursivelyProgressed(object source, ExpandTreeViewNodeRecursivelyProgressedEventArgs e);
 }

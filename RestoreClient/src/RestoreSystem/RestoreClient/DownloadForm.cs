@@ -974,7 +974,7 @@ namespace RestoreSystem.RestoreClient
                         continue;
 
                     treeView.BeginEdit();
-                    retVal = treeViewManager.ExapndTreeViewNodeAllLevels(node, this);
+                    retVal = treeViewManager.ExpandTreeViewNodeAllLevels(node, this);
 
                     treeView.EndEdit();
                     if (!retVal)

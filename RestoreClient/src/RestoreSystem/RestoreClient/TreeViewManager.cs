@@ -94,7 +94,7 @@ namespace RestoreSystem.RestoreClient {
         }
 
 
-        public bool ExapndTreeViewNodeSingleLevel(RadTreeNode treeNode, bool Silent) {
+        public bool ExpandTreeViewNodeSingleLevel(RadTreeNode treeNode, bool Silent) {
 
             if (treeNode.Nodes.Count == 0)
                 return true;
@@ -270,7 +270,7 @@ namespace RestoreSystem.RestoreClient {
             if (ProgressTextChanged != null) ProgressTextChanged(data, null);
         }
 
-        public bool ExapndTreeViewNodeAllLevels(RadTreeNode treeNode, Control Parent) {
+        public bool ExpandTreeViewNodeAllLevels(RadTreeNode treeNode, Control Parent) {
 
             bool result = false;
 
@@ -394,7 +394,7 @@ namespace RestoreSystem.RestoreClient {
         }
 
         public void RecursiveExpand(RadTreeNode node) {
-            ExapndTreeViewNodeSingleLevel(node, true);
+            ExpandTreeViewNodeSingleLevel(node, true);
             for (int i = 0; i < node.Nodes.Count; i++) {
                 RecursiveExpand(node.Nodes[i]);
             }
@@ -468,7 +468,7 @@ namespace RestoreSystem.RestoreClient {
 
         }
 
-        public event ExapndTreeViewNodeRecursivelyProgressed ExapndTreeViewNodeRecursivelyProgressed;
+        public event ExpandTreeViewNodeRecursivelyProgressed ExpandTreeViewNodeRecursivelyProgressed;
 
         private void SetServerProxy() {
 
@@ -564,8 +564,8 @@ namespace RestoreSystem.RestoreClient {
 
 
 
-    public class ExapndTreeViewNodeRecursivelyProgressedEventArgs : EventArgs {
-        public ExapndTreeViewNodeRecursivelyProgressedEventArgs() {
+    public class ExpandTreeViewNodeRecursivelyProgressedEventArgs : EventArgs {
+        public ExpandTreeViewNodeRecursivelyProgressedEventArgs() {
         }
     }
 }
