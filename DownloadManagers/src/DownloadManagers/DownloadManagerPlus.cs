@@ -954,7 +954,6 @@ namespace DownloadManagers
                         {
                             RestoreSystem.Infra.RestoreLib.RestoreFile(tDir, fName, Settings.Instance.EncKey, tDir, msgBuff, ref retryResult);
                         }
-                        var file = path + rawFileOrig;
                         var file2 = tDir + @"\" + fName;
                         if (!globalCommands.CheckFileOrDirExists(file2) || retryResult != 0)
                         {
@@ -962,9 +961,9 @@ namespace DownloadManagers
                             GlobalParameters.GlobalCommands.WriteToLog(string.Format("Error restoring file {0} - {1}", path, message));
                         }
                         else {
-                            globalCommands.MoveWithCreateDir(file2, file, allowOverwrite: overwriteExistingFiles || AllowOverWrite(fileExisted));
+                            globalCommands.MoveWithCreateDir(file2, destFile, allowOverwrite: overwriteExistingFiles || AllowOverWrite(fileExisted));
 
-                            SetFileDates(file, planItem.CreateDated, planItem.ModifiedDate);
+                            SetFileDates(destFile, planItem.CreateDated, planItem.ModifiedDate);
                         }
                         #endregion
                     }
